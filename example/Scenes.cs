@@ -12,8 +12,8 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes
 {
-	/// <summary>The player's lane on the highway: traffic passes within the overtake rays on both sides.</summary>
-	public const float PlayerX = 5f;
+	/// <summary>The player's lane on the highway: beside the overtaken car's, crossed by lane-changing traffic.</summary>
+	public const float PlayerX = -3f;
 	/// <summary>Traffic drives slower than the player's coasting speed of 50.</summary>
 	public const float TrafficSpeed = 30f;
 
