@@ -221,7 +221,7 @@ namespace UnityEngine
 				values.Clear();
 				if (!File.Exists(value)) return;
 				foreach (string[] p in File.ReadAllLines(value).Select(l => l.Split('\t')).Where(p => p.Length == 3))
-					values[p[0]] = p[1] == "int" ? int.Parse(p[2], CultureInfo.InvariantCulture) : float.Parse(p[2], CultureInfo.InvariantCulture);
+					values[p[0]] = p[1] == "int" ? (object)int.Parse(p[2], CultureInfo.InvariantCulture) : float.Parse(p[2], CultureInfo.InvariantCulture);
 			}
 		}
 
