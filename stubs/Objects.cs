@@ -11,7 +11,8 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name { get; set; }
+		string objectName;
+		public virtual string name { get => objectName; set => objectName = value; }
 		internal bool destroyed;
 
 		internal virtual bool alive => !destroyed;
@@ -133,6 +134,7 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
+		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
 		internal override bool alive => !destroyed && gameObject.alive;
