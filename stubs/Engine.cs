@@ -22,7 +22,7 @@ namespace UnityEngine
 		internal static readonly List<Object> destroyQueue = new List<Object>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static bool buildingAssets;
-		static double fixedTime;
+		static double fixedTime, now;
 		static int frame;
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
@@ -44,7 +44,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in objects) g.destroyed = true;
 			objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); Physics.contacts.Clear();
-			Time.timeScale = 1; Time.time = 0; fixedTime = 0;
+			Time.timeScale = 1; Time.time = 0; fixedTime = now = 0;
 			Input.Reset();
 			SceneManager.Reset();
 		}
@@ -84,7 +84,7 @@ namespace UnityEngine
 		{
 			c.frame = frame;
 			if (!c.routine.MoveNext()) { c.done = true; return; }
-			if (c.routine.Current is WaitForSeconds w) c.resumeAt = Time.time + w.seconds;
+			if (c.routine.Current is WaitForSeconds w) c.resumeAt = now + w.seconds;
 		}
 
 		static List<MonoBehaviour> Scripts() => objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components)
@@ -102,14 +102,14 @@ namespace UnityEngine
 			frame++;
 			Input.NextFrame();
 			float dt = FrameTime * Time.timeScale;
-			Time.time += dt;
+			Time.time = (float)(now += dt);
 			for (List<MonoBehaviour> fresh; (fresh = Scripts().Where(m => !m.started).ToList()).Count > 0;)
 				foreach (MonoBehaviour m in fresh)
 				{
 					m.started = true;
 					Send(m, "Start");
 				}
-			for (; fixedTime + Time.fixedDeltaTime <= Time.time + 1e-6; fixedTime += Time.fixedDeltaTime)
+			for (; fixedTime + Time.fixedDeltaTime <= now + 1e-6; fixedTime += Time.fixedDeltaTime)
 			{
 				Time.deltaTime = Time.fixedDeltaTime;
 				Call("FixedUpdate");
@@ -122,7 +122,7 @@ namespace UnityEngine
 				if (c.done || c.frame == frame) continue;
 				if (!c.owner.alive || !c.owner.gameObject.activeInHierarchy) { c.done = true; continue; }
 				object wait = c.routine.Current;
-				if (wait is WaitForSeconds && Time.time < c.resumeAt - 1e-6) continue;
+				if (wait is WaitForSeconds && now < c.resumeAt - 1e-6) continue;
 				(wait as WWW)?.Wait();
 				Step(c);
 			}
