@@ -213,7 +213,9 @@ public static class Scenes
 		truck.transform.position = new Vector3(0f, 1.5f, 0f);
 		truck.transform.rotation = Quaternion.Euler(0f, -90f, 0f);
 		truck.AddComponent<Rigidbody>();
-		truck.AddComponent<BoxCollider>().size = new Vector3(3f, 2f, 8f);
+		BoxCollider body = truck.AddComponent<BoxCollider>();
+		body.center = new Vector3(0f, 0.5f, 0f);
+		body.size = new Vector3(3f, 1.5f, 8f);
 		var controller = truck.AddComponent<TruckController>();
 		string[] wheels = { "FrontLeftWheel", "FrontRightWheel", "RearLeftWheel", "RearRightWheel", "MiddleLeftWheel", "MiddleRightWheel" };
 		string[] meshes = { "FL", "FR", "RL", "RR", "ML", "MR" };
