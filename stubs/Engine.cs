@@ -9,6 +9,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
 using UnityEngine.SceneManagement;
 
@@ -47,6 +48,8 @@ namespace UnityEngine
 			Time.timeScale = 1; Time.time = 0; fixedTime = now = 0;
 			Input.Reset();
 			SceneManager.Reset();
+			Social.Active = null;
+			GooglePlayGames.PlayGamesPlatform.Forget();
 		}
 
 		internal static MethodInfo Method(Type t, string name, int parameters)
@@ -67,7 +70,7 @@ namespace UnityEngine
 			MethodInfo mi = Method(m.GetType(), message, argument == null ? 0 : 1);
 			if (mi == null) return;
 			try { mi.Invoke(m, argument == null ? null : new[] { argument }); }
-			catch (TargetInvocationException e) { throw e.InnerException; }
+			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 		}
 
 		internal static void Awake(MonoBehaviour m) => Send(m, "Awake");

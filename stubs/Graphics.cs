@@ -26,7 +26,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public Material material = new Material();
 	}
 
@@ -37,7 +36,7 @@ namespace UnityEngine
 	{
 		readonly HashSet<string> playing = new HashSet<string>();
 
-		public bool Play(string clip) => playing.Add(clip) || true;
+		public bool Play(string clip) { playing.Add(clip); return true; }
 		public void Stop(string clip) => playing.Remove(clip);
 		public bool IsPlaying(string clip) => playing.Contains(clip);
 	}

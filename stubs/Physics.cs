@@ -97,17 +97,13 @@ namespace UnityEngine
 		public Collider collider;
 	}
 
-	public struct WheelFrictionCurve
-	{
-		public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness;
-	}
+	/// <summary>The scripts only declare these.</summary>
+	public struct WheelFrictionCurve { }
 
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public float distance;
 		public Collider collider;
-		public Transform transform => collider.transform;
 	}
 
 	/// <summary>What OnCollisionEnter, Stay and Exit receive: the other side of the contact.</summary>
@@ -115,8 +111,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public GameObject gameObject => collider.gameObject;
-		public Transform transform => collider.transform;
-		public Rigidbody rigidbody => collider.attachedRigidbody;
 	}
 
 	public static class Physics
@@ -138,7 +132,7 @@ namespace UnityEngine
 				float d = b.Enter(origin, dir);
 				if (d < 0 || d > maxDistance || d >= best) continue;
 				best = d;
-				hit = new RaycastHit { point = origin + dir * d, distance = d, collider = b };
+				hit = new RaycastHit { point = origin + dir * d, collider = b };
 			}
 			return hit.collider != null;
 		}

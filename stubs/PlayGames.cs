@@ -55,12 +55,15 @@ namespace GooglePlayGames
 		public bool authenticated { get; private set; }
 		public ILocalUser localUser => this;
 
+		/// <summary>One platform for the run, so the boards keep their best scores across scenes.</summary>
 		public static PlayGamesPlatform Activate()
 		{
-			Instance = new PlayGamesPlatform();
+			Instance ??= new PlayGamesPlatform();
 			UnityEngine.Social.Active = Instance;
 			return Instance;
 		}
+
+		internal static void Forget() => Instance = null;
 
 		void Say(string line) => UnityEngine.Engine.Output("[Play Games] " + line);
 
