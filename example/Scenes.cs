@@ -162,6 +162,7 @@ public static class Scenes
 		Fill(drive, truck, "carfocus", "lefthead", "righthead", "leftbrack", "rightbrack", "leftparticle", "rightparticle", "animCoin", "animspeed");
 		Fill(drive, null, "sunlight", "moonlight", "volOnIcon", "volOffIcon");
 		Canvas(drive, "ScreenMenu", "speed_txtobj", "dist_txtobj", "coin_txtobj", "score_txtobj", "r1", "r2", "r3", "dashboard", "LeftBT", "RightBT", "LightBT", "volIcon");
+		drive.coin_txtobj.text = "$ 0";
 		Canvas(drive, "GameOverMenu", "YourScore", "DistanceT1", "OvertakeT2", "SpeedT3", "coisT4", "TotalDistanceT1", "TotalOvertakeT2", "TotalSpeedT3", "TotalcoisT4", "Finalscore");
 		Canvas(drive, "pushMenu");
 		Canvas(drive, "loadingmenu");
