@@ -60,9 +60,9 @@ public static class Host
 				default: Print("unknown command: " + w[0]); break;
 			}
 		}
-		catch (Exception e) when (e is not OutOfMemoryException)
+		catch (Exception e)
 		{
-			Print("error: " + e.Message);
+			Print("error: " + ((e as TargetInvocationException)?.InnerException ?? e).Message);
 		}
 		PlayerPrefs.Save();
 		return Flush();

@@ -45,7 +45,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in objects) g.destroyed = true;
 			objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); Physics.contacts.Clear();
-			Time.timeScale = 1; Time.time = 0; fixedTime = now = 0;
+			Time.timeScale = 1; fixedTime = now = 0;
 			Input.Reset();
 			SceneManager.Reset();
 			Social.Active = null;
@@ -105,7 +105,7 @@ namespace UnityEngine
 			frame++;
 			Input.NextFrame();
 			float dt = FrameTime * Time.timeScale;
-			Time.time = (float)(now += dt);
+			now += dt;
 			for (List<MonoBehaviour> fresh; (fresh = Scripts().Where(m => !m.started).ToList()).Count > 0;)
 				foreach (MonoBehaviour m in fresh)
 				{
@@ -160,8 +160,6 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float fixedDeltaTime => 0.02f;
 		public static float timeScale = 1f;
-		/// <summary>Scaled seconds since the start.</summary>
-		public static float time { get; internal set; }
 	}
 
 	public enum KeyCode { UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276 }
