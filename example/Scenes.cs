@@ -96,11 +96,11 @@ public static class Scenes
 		mode.slider1.value = mode.slider2.value = 0.5f;
 	}
 
-	static GameObject Prefab(string name, string tag, Func<GameObject, object> parts) => Engine.Asset(() =>
+	static GameObject Prefab(string name, string tag, Action<GameObject> parts = null) => Engine.Asset(() =>
 	{
 		var go = new GameObject(name) { tag = tag };
 		go.AddComponent<Renderer>();
-		parts(go);
+		parts?.Invoke(go);
 		return go;
 	});
 
@@ -111,7 +111,6 @@ public static class Scenes
 		Component s = car.AddComponent(script);
 		Fill(s, car, "right", "left");
 		Set(s, "CarSpeed", TrafficSpeed);
-		return s;
 	});
 
 	static GameObject Path(string name, Vector3 position)
@@ -134,7 +133,7 @@ public static class Scenes
 		string[] names = { "truck _1", "H", "truck _3", "truck _4", "truck _5", "truck _6", "truck _7", "truck _8" };
 
 		var tracks = Script<GenerateTracks>("GenerateTracks");
-		for (int i = 1; i <= 3; i++) Set(tracks, "RoadObj" + i, Prefab("road piece " + i, "Untagged", g => g));
+		for (int i = 1; i <= 3; i++) Set(tracks, "RoadObj" + i, Prefab("road piece " + i, "Untagged"));
 		GameObject[] slots = Enumerable.Range(1, 8).Select(i => new GameObject("selectCar" + i)).ToArray();
 		for (int i = 0; i < 8; i++) Set(tracks, "selectCar" + (i + 1), slots[i]);
 
@@ -186,7 +185,6 @@ public static class Scenes
 			BoxCollider box = coin.AddComponent<BoxCollider>();
 			box.isTrigger = true;
 			box.size = new Vector3(2f, 2f, 1f);
-			return box;
 		});
 
 		drive.PATH_1 = Path("PATH_1", new Vector3(0f, 31f, 0f));
@@ -225,8 +223,8 @@ public static class Scenes
 		for (int i = 0; i < 6; i++)
 		{
 			var local = new Vector3(3f - 3f * (i / 2), -1f, i % 2 == 0 ? 1.3f : -1.3f);
-			((Component)controller.GetType().GetField(wheels[i]).GetValue(controller)).transform.localPosition = local;
-			((Component)controller.GetType().GetField(meshes[i]).GetValue(controller)).transform.localPosition = local;
+			GameObject.Find(wheels[i]).transform.localPosition = local;
+			GameObject.Find(meshes[i]).transform.localPosition = local;
 		}
 		Fill(controller, null, "move", "resetPoint");
 		controller.resetPoint.position = truck.transform.position;
@@ -235,8 +233,8 @@ public static class Scenes
 		var path = Script<Path1>("Path1");
 		for (int i = 1; i <= 3; i++)
 		{
-			Set(track, "RoadObj" + i, Prefab("segment " + i, "Untagged", g => g));
-			Set(path, "RoadObj" + i, Prefab("path segment " + i, "Untagged", g => g));
+			Set(track, "RoadObj" + i, Prefab("segment " + i, "Untagged"));
+			Set(path, "RoadObj" + i, Prefab("path segment " + i, "Untagged"));
 		}
 	}
 }
