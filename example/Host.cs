@@ -50,7 +50,7 @@ public static class Host
 			{
 				case null: break;
 				case "load": Load(w[1]); break;
-				case "click": Click(w[1], w.Skip(2).ToArray()); break;
+				case "click": Click(w[1], w.Skip(2).ToArray()); SceneManager.LoadPending(); break;
 				case "slide": GameObject.Find(w[1]).GetComponent<Slider>().value = Number(w[2]); break;
 				case "key": Input.SetKey(Enum.Parse<KeyCode>(w[1]), w[2] == "down"); break;
 				case "tilt": Input.acceleration = new Vector3(Number(w[1]), 0, 0); break;

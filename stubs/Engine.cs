@@ -293,7 +293,8 @@ namespace UnityEngine.SceneManagement
 			pending = name;
 		}
 
-		internal static void LoadPending()
+		/// <summary>Completes a load asked for; the host calls it at the end of a button's frame.</summary>
+		public static void LoadPending()
 		{
 			if (pending == null) return;
 			active = pending;

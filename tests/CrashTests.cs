@@ -78,6 +78,7 @@ public class CrashTests : Highway
 			Type("click pushAlert", "click " + click, "wait 0.1");
 			Assert.Equal(scene, SceneManager.GetActiveScene().name);
 			Assert.Equal(1f, Time.timeScale);
+			Assert.Equal(click == "ReloadScene", Find<BGSound>("forSound").engineSound.isPlaying);
 		}
 	}
 

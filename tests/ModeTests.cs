@@ -13,9 +13,10 @@ public class ModeTests : Play
 		Type("load Choose_Location", "click LocationClick 4", "wait 0.1");
 		Assert.Equal(4, PlayerPrefs.GetInt("PlayerLocation"));
 		Assert.Equal("Choose_Mode", Scene);
+		ModeScript mode = Mode;
 		Type("click OneWayClick");
-		Assert.True(Mode.loading.enabled);
-		Assert.False(Mode.modescreen.enabled);
+		Assert.True(mode.loading.enabled);
+		Assert.False(mode.modescreen.enabled);
 		Assert.Equal(1, PlayerPrefs.GetInt("PlayerMode"));
 		Type("wait 0.1");
 		Assert.Equal("WaterTrack", Scene);
@@ -32,8 +33,9 @@ public class ModeTests : Play
 		Type("slide slider1 0.9", "slide slider2 0.2", "wait 0.1");
 		Assert.Equal(0.9f, PlayerPrefs.GetFloat("SLIDER1"));
 		Assert.Equal(0.2f, PlayerPrefs.GetFloat("SLIDER2"));
+		ModeScript mode = Mode;
 		Type("click sensitiveok");
-		Assert.False(Mode.sensitivity.enabled);
+		Assert.False(mode.sensitivity.enabled);
 		Assert.Equal(3, PlayerPrefs.GetInt("PlayerMode"));
 		Type("wait 0.1");
 		Assert.Equal("WaterTrack", Scene);
