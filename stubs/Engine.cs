@@ -90,8 +90,10 @@ namespace UnityEngine
 			if (c.routine.Current is WaitForSeconds w) c.resumeAt = now + w.seconds;
 		}
 
-		static List<MonoBehaviour> Scripts() => objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components)
-			.OfType<MonoBehaviour>().Where(m => m.alive && m.enabled).ToList();
+		/// <summary>The components of that type on the active objects.</summary>
+		internal static IEnumerable<T> Active<T>() => objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>();
+
+		static List<MonoBehaviour> Scripts() => Active<MonoBehaviour>().Where(m => m.alive && m.enabled).ToList();
 
 		static void Call(string message)
 		{

@@ -117,8 +117,7 @@ namespace UnityEngine
 	{
 		internal static readonly HashSet<(BoxCollider, BoxCollider)> contacts = new HashSet<(BoxCollider, BoxCollider)>();
 
-		static List<BoxCollider> Boxes() => Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components)
-			.OfType<BoxCollider>().Where(c => c.enabled && c.alive).ToList();
+		static List<BoxCollider> Boxes() => Engine.Active<BoxCollider>().Where(c => c.enabled && c.alive).ToList();
 
 		/// <summary>The nearest box that the ray enters within maxDistance, skipping those it starts inside.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
@@ -140,7 +139,7 @@ namespace UnityEngine
 		/// <summary>Moves every body, then tells the objects whose boxes began, went on or stopped touching.</summary>
 		internal static void Step(float dt)
 		{
-			foreach (Rigidbody rb in Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Rigidbody>().ToList())
+			foreach (Rigidbody rb in Engine.Active<Rigidbody>().ToList())
 			{
 				if (rb.constraints == RigidbodyConstraints.FreezeAll) rb.velocity = Vector3.zero;
 				else
