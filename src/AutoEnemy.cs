@@ -81,7 +81,7 @@ public class AutoEnemy : MonoBehaviour {
 
             if (TempXX < 1)
             {
-                StopCoroutine("blinkright");
+                StartCoroutine("blinkright");
 
                 // The one-second wait gives the lane change a pause before the car moves sideways.
                 yield return new WaitForSeconds(1);
@@ -90,7 +90,7 @@ public class AutoEnemy : MonoBehaviour {
             }
             else if (TempXX >= 1)
             {
-                StopCoroutine("blinkleft");
+                StartCoroutine("blinkleft");
 
                 yield return new WaitForSeconds(1);
                 MoveMove = -40;
@@ -106,138 +106,137 @@ public class AutoEnemy : MonoBehaviour {
             yield return new WaitForSeconds(delay);
             Vector3 NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            // The amount moved depends on frame time: at 0.02 s, t is 0.5 × 0.02 = 0.01, about 1%
-            // of the 40-unit offset or roughly 0.4 units per step. Since Slerp treats positions as
-            // vectors from the origin, the result is close to that, not exact.
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            // t is 0.5 × 0.02 = 0.01 at any frame rate, 1% of the 40-unit offset or 0.4 units
+            // along x per step.
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos1 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos2 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos3 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos4 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos5 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
 
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos6 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos7 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
 
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos8 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos9 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos10 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos11 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos12 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos13 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos14 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos15 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos16 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos16, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos16, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos17 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos17, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos17, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos18 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos18, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos18, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos19 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos19, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos19, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos20 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos20, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos20, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos21 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos21, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos21, speed * Time.fixedDeltaTime);
 
             // Resetting the offset and switching both lights off makes every cycle start from the
             // same state.
@@ -291,101 +290,101 @@ public class AutoEnemy : MonoBehaviour {
             yield return new WaitForSeconds(delay);
             Vector3 NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            // At a 0.02 s frame, t is 0.1 × 0.02 = 0.002 of the 100-unit offset, about 0.2 units
-            // per step, so this mode drifts less per step than carside.
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            // t is 0.1 × 0.02 = 0.002 of the 100-unit offset, 0.2 units per step, so this mode
+            // drifts less per step than carside.
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos1 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos2 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos3 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos4 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos5 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
 
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos6 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos7 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
 
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos8 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos9 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos10 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos11 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos12 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos13 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos14 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
 
             Vector3 NewPos15 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
 
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
 
 
             MoveMove = 0;

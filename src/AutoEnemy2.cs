@@ -86,8 +86,8 @@ public class AutoEnemy2 : MonoBehaviour
                 MoveMove = -100;
 
             }
-            // delay spaces the nudges. speed scales the Slerp fraction per nudge: at 50 fps, 0.1 *
-            // 0.02 = 0.002 of the way to the target.
+            // delay spaces the nudges. speed scales the Lerp fraction per nudge: 0.1 * 0.02 = 0.002
+            // of the way to the target, at any frame rate.
             float delay = 0.03f;
             float speed = 0.1f;
 
@@ -96,91 +96,91 @@ public class AutoEnemy2 : MonoBehaviour
             // The target is rebuilt from the current x before every nudge, so it stays 100 units
             // ahead and the step never shrinks as the car moves.
             Vector3 NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos1 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos2 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos3 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos4 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos5 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos6 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos7 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos8 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos9 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos10 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos11 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos12 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos13 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos14 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos15 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos16 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos16, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos16, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos17 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos17, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos17, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos18 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos18, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos18, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos19 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos19, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos19, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos20 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos20, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos20, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos21 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos21, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos21, speed * Time.fixedDeltaTime);
 
 
             // The lights are forced off after the blinkers stop, because a toggle coroutine can be
@@ -224,73 +224,73 @@ public class AutoEnemy2 : MonoBehaviour
 
             }
             float delay = 0.08f;
-            // At 50 fps each nudge covers 0.5 * 0.02 = 0.01 of the way to a target 15 units off.
+            // Each nudge covers 0.5 * 0.02 = 0.01 of the way to a target 15 units off.
             float speed = 0.5f;
 
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos1 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos2 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos3 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos4 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos5 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos6 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos7 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos8 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos9 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos10 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos11 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos12 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos13 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos14 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos15 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
 
 
             // MoveMove returns to 0 and both indicators go dark, so the next cycle starts from a

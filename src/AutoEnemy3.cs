@@ -98,138 +98,137 @@ public class AutoEnemy3 : MonoBehaviour {
 			yield return new WaitForSeconds(delay);
 			// The target is always MoveMove ahead of the current x, so the goal moves with the car
 			// on each step. The drift size depends on the step count and t, not on reaching a
-			// fixed lane. Time.deltaTime here is the frame delta of the frame in which the wait
-			// ended.
+			// fixed lane. t uses the fixed step, so it does not depend on the frame rate.
 			var NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos1 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos2 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos3 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos4 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos5 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos6 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos7 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos8 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos9 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos10 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos11 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos12 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos13 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos14 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos15 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos16 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos16, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos16, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos17 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos17, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos17, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos18 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos18, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos18, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos19 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos19, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos19, speed * Time.fixedDeltaTime);
 			
 			yield return new WaitForSeconds(delay);
 			var NewPos20 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos20, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos20, speed * Time.fixedDeltaTime);
 			
 			yield return new WaitForSeconds(delay);
 			var NewPos21 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos21, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos21, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos22 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos22, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos22, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos23 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos23, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos23, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos24 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos24, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos24, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos25 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos25, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos25, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos26 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos26, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos26, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos27 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos27, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos27, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos28 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos28, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos28, speed * Time.fixedDeltaTime);
 			
 			yield return new WaitForSeconds(delay);
 			var NewPos29 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos29, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos29, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos30 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos30, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos30, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos31 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos31, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos31, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos32 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos32, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos32, speed * Time.fixedDeltaTime);
 
 			// The blinker may be stopped while its light is on. Both lights are forced off here,
 			// and both names are stopped because only one of them was started.
@@ -243,7 +242,7 @@ public class AutoEnemy3 : MonoBehaviour {
 
 	/// <summary>
 	/// Lane change for mode 2. It waits 6 s, signals for 1 s, then nudges x over 16 steps of 0.03
-	/// s, about 0.48 s. It uses a larger offset of ±100 with a smaller t of 0.1 × deltaTime.
+	/// s, about 0.48 s. It uses a larger offset of ±100 with a smaller t of 0.1 × fixedDeltaTime.
 	/// </summary>
 	IEnumerator carsideleft() 
 	{
@@ -273,67 +272,67 @@ public class AutoEnemy3 : MonoBehaviour {
 
 			yield return new WaitForSeconds(delay);
 			var NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos1 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos2 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos3 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos4 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos5 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos6 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos7 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos8 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos9 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos10 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos11 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos12 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos13 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos14 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
 
 			yield return new WaitForSeconds(delay);
 			var NewPos15 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
 
 			MoveMove = 0;
 			left.enabled = false;

@@ -78,78 +78,78 @@ public class AutoEnemy4 : MonoBehaviour
                 MoveMove = -100;
             }
 
-             // Each step moves x by speed * deltaTime of the remaining gap to x + MoveMove. At 50
-             // fps this is 0.1 * 0.02 * 100 = 0.2 units per step, about 4.4 over all 22 steps. The
-             // total depends on the frame rate.
+             // Each step moves x by speed * fixedDeltaTime of the remaining gap to x + MoveMove:
+             // 0.1 * 0.02 * 100 = 0.2 units per step, about 4.4 over all 22 steps, at any frame
+             // rate.
              float delay = 0.03f;
             float speed = 0.1f;
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos1 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos2 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos3 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos4 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos5 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos6 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos7 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos8 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos9 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos10 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos11 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos12 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos13 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos14 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos15 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos16 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos16, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos16, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos17 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos17, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos17, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos18 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos18, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos18, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos19 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos19, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos19, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos20 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos20, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos20, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos21 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos21, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos21, speed * Time.fixedDeltaTime);
             // MoveMove is cleared before the next cycle so that its value is only non-zero during
             // a shift.
             MoveMove = 0;
@@ -172,7 +172,7 @@ public class AutoEnemy4 : MonoBehaviour
     }
     /// <summary>
     /// Works like carside, but every 8 s, with an x split at 11, a 15-unit target offset and 16
-    /// steps 0.08 s apart. At 50 fps each step moves 0.5 * 0.02 * 15 = 0.15, about 2.4 in total.
+    /// steps 0.08 s apart. Each step moves 0.5 * 0.02 * 15 = 0.15, about 2.4 in total.
     /// </summary>
     IEnumerator carsideleft()
     {
@@ -200,52 +200,52 @@ public class AutoEnemy4 : MonoBehaviour
 
             yield return new WaitForSeconds(delay);
             Vector3 NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos1 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos2 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos3 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos4 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos5 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos6 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos7 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos8 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos9 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos10 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos11 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos12 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos13 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos14 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos15 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
             MoveMove = 0;
             left.enabled = false;
             right.enabled = false;

@@ -98,76 +98,75 @@ public class AutoEnemy5 : MonoBehaviour
             }
 
             float delay = 0.05f;
-            // The Slerp factor is speed * deltaTime, for example 0.5 * 0.02 = 0.01 per step. So
-            // each step moves only a small part of the way toward a target 40 units off, and the
-            // total shift depends on the frame time.
+            // The Lerp factor is speed * fixedDeltaTime, 0.5 * 0.02 = 0.01 per step. So each step
+            // moves only a small part of the way toward a target 40 units off, at any frame rate.
             float speed = 0.5f;
             yield return new WaitForSeconds(delay);
             Vector3 NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos1 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos2 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos3 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos4 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos5 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos6 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos7 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos8 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos9 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos10 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos11 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos12 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos13 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos14 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos15 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos16 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos16, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos16, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos17 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos17, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos17, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos18 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos18, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos18, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos19 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos19, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos19, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos20 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos20, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos20, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos21 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos21, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos21, speed * Time.fixedDeltaTime);
 
             // The lights are switched off and both blinks stopped, so neither light is left lit
             // until the next lane change. Stopping a blink that is not running has no effect.
@@ -206,57 +205,57 @@ public class AutoEnemy5 : MonoBehaviour
             }
 
             float delay = 0.03f;
-            // Here the factor is 0.1 * deltaTime, for example 0.002 at a 0.02 s frame, so each
+            // Here the factor is 0.1 * fixedDeltaTime, 0.002, so each
             // step moves less than in carside even though the target offset is larger.
             float speed = 0.1f;
             yield return new WaitForSeconds(delay);
             Vector3 NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos1 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos2 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos3 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos4 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos5 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos6 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos7 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos8 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos9 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos10 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos11 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos12 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos13 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos14 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay);
             Vector3 NewPos15 = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
 
             // Same cleanup as in carside: the lights are turned off and both blinks are stopped
             // before the next wait.

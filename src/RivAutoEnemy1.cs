@@ -30,6 +30,7 @@ public class RivAutoEnemy1 : MonoBehaviour {
         rb = GetComponent<Rigidbody>();
         right.enabled = false;
         left.enabled = false;
+        StartCoroutine(carsideleft());
     }
 
     IEnumerator blinkright() {
@@ -57,14 +58,14 @@ public class RivAutoEnemy1 : MonoBehaviour {
             TempXX = rb.transform.position.x; //TempXXResult
             MoveMove = 0; //MoveMove
 
-            // The threshold at 11 lies above the whole clamped band of -21 to -6.9, so inside the
-            // band this always picks the left branch with +20.
-            if (TempXX < 11) {
+            // The split at -14 lies in the middle of the clamped band of -21 to -6.9, so the car
+            // heads for the other half of the band.
+            if (TempXX < -14) {
                 StartCoroutine("blinkleft");
                 yield return new WaitForSeconds(1);
                 MoveMove = 20; //LeftMove
 
-            } else if(TempXX >= 11){
+            } else if(TempXX >= -14){
                 StartCoroutine("blinkright");
                 yield return new WaitForSeconds(1);
                 MoveMove = -20; //RightMove
@@ -81,54 +82,53 @@ public class RivAutoEnemy1 : MonoBehaviour {
 
 
             Vector3 NewPos      = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            // Each step moves only speed * Time.deltaTime of the gap, about 1% at a 0.02 frame
-            // time; FixedUpdate's x clamp also pulls the car back.
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            // Each step moves only speed * Time.fixedDeltaTime of the gap, 1% at any frame rate; FixedUpdate's x clamp also pulls the car back.
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //2
             Vector3 NewPos1     = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //3
             Vector3 NewPos2     = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //4
             Vector3 NewPos3     = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //5
             Vector3 NewPos4     = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //6
             Vector3 NewPos5     = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //7
             Vector3 NewPos6     = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //8
             Vector3 NewPos7     = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //9
             Vector3 NewPos8     = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //10
             Vector3 NewPos9     = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //11
             Vector3 NewPos10    = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //12
             Vector3 NewPos11    = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //13
             Vector3 NewPos12    = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //14
             Vector3 NewPos13    = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //15
             Vector3 NewPos14    = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //16
             Vector3 NewPos15    = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
 
 
 

@@ -79,58 +79,58 @@ public class RivAutoEnemy3 : MonoBehaviour
 				MoveMove = -30;
 			}
 			
-			// Each Slerp step covers the fraction speed * Time.deltaTime of the 30 offset. With a
-			// 0.02 s frame that is 0.01 * 30 = 0.3 per step, about 4.8 over all 16 steps.
+			// Each Lerp step covers the fraction speed * Time.fixedDeltaTime of the 30 offset, along
+			// x only: 0.01 * 30 = 0.3 per step, about 4.8 over all 16 steps, at any frame rate.
 			float delay = 0.08f; // seconds to delay
 			float speed = 0.5f;
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos1 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos2 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos3 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos4 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos5 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos6 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos7 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos8 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos9 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos10 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos11 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos12 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos13 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos14 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos15 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
 			
 
 			// The lights are forced off after stopping, because a blink loop can be stopped while

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Same driving, clamping and sensing as RivAutoEnemy3, with lane-change logic using a threshold of
-/// 11 and an offset of 20.
+/// -14 and an offset of 20.
 /// </summary>
 public class RivAutoEnemy4 : MonoBehaviour
 {
@@ -25,7 +25,7 @@ public class RivAutoEnemy4 : MonoBehaviour
 		// state sets the blink phase.
 		right.enabled = false;
 		left.enabled = false;
-		
+		StartCoroutine(carsideleft());
 	}
 	/// <summary>
 	/// Toggles every 0.1 s until it is stopped by name.
@@ -58,8 +58,9 @@ public class RivAutoEnemy4 : MonoBehaviour
 			TempXX = rb.transform.position.x;
 			MoveMove = 0;
 			
-			// Below x = 11 moves +20 and signals left; from 11 upward moves -20 and signals right.
-			if(TempXX < 11.0f)
+			// Left of x = -14 moves +20 and signals left; from -14 rightward moves -20 and signals
+			// right.
+			if(TempXX < -14.0f)
 			{
 				// Started by name so the matching StopCoroutine("blinkleft") at the end can stop
 				// it.
@@ -67,7 +68,7 @@ public class RivAutoEnemy4 : MonoBehaviour
 				yield return new WaitForSeconds(1.0f);
 				MoveMove = 20;
 			}
-			else if(TempXX >= 11.0f)
+			else if(TempXX >= -14.0f)
 			{
 				StartCoroutine("blinkright");
 				yield return new WaitForSeconds(1.0f);
@@ -75,58 +76,58 @@ public class RivAutoEnemy4 : MonoBehaviour
 			}
 			
 			
-			// Each Slerp step covers speed * Time.deltaTime of the 20 offset. With a 0.02 s frame
-			// that is 0.2 per step, about 3.2 in total.
+			// Each Lerp step covers speed * Time.fixedDeltaTime of the 20 offset: 0.2 per step,
+			// about 3.2 in total.
 			float delay = 0.08f; // seconds to delay
 			float speed = 0.5f;
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos1 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos2 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos3 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos4 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos5 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos6 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos7 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos8 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos9 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos10 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos11 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos12 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos13 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos14 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14, speed * Time.fixedDeltaTime);
 			yield return new WaitForSeconds(delay);
 			Vector3 NewPos15 = new Vector3(rb.transform.position.x + (MoveMove), rb.transform.position.y, rb.transform.position.z);
-			rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15, speed * Time.deltaTime);
+			rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
 			
 
 			// The lights are forced off after stopping, because a blink loop can be stopped while

@@ -30,6 +30,7 @@ public class RivAutoEnemy6 : MonoBehaviour {
         // Both indicators start dark, so the first toggle in a blink routine turns the light on.
         right.enabled = false;
         left.enabled = false;
+        StartCoroutine(carsideleft());
 	}
 
   /// <summary>
@@ -66,16 +67,16 @@ public class RivAutoEnemy6 : MonoBehaviour {
 
 		TempXX = rb.transform.position.x;
 		MoveMove = 0;
-		// Below x = 11 the car moves toward +x with the left light; otherwise toward -x with the
+		// Below x = -14 the car moves toward +x with the left light; otherwise toward -x with the
 		// right light.
-		if (TempXX < 11)
+		if (TempXX < -14)
 		{
             // Started by string so that the StopCoroutine(string) calls below can stop it.
             StartCoroutine("blinkleft");
             yield return new WaitForSeconds(1.0f);
             MoveMove =20;
         
-		}else if(TempXX >=11)
+		}else if(TempXX >=-14)
 		{
             StartCoroutine("blinkright");
             yield return new WaitForSeconds(1.0f);
@@ -88,90 +89,90 @@ public class RivAutoEnemy6 : MonoBehaviour {
 		yield return new WaitForSeconds(delay);
 
 		Vector3 NewPos = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		// Each step moves only speed * Time.deltaTime of the 20-unit offset. At 60 fps that is
-		// about 0.17 units per step, and about 2.7 units across 16 steps spaced 0.08 s apart.
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos,speed * Time.deltaTime);
+		// Each step moves only speed * Time.fixedDeltaTime of the 20-unit offset, 0.2 units per
+		// step, and about 3.2 units across 16 steps spaced 0.08 s apart.
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos,speed * Time.fixedDeltaTime);
 
 	
 
 		yield return new WaitForSeconds(delay);
 
 		Vector3 NewPos1 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos1,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos1,speed * Time.fixedDeltaTime);
 
 	
 		yield return new WaitForSeconds(delay);
 		Vector3 NewPos2 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos2,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos2,speed * Time.fixedDeltaTime);
 
 	
 
 		yield return new WaitForSeconds(delay);
 		Vector3 NewPos3 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos3,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos3,speed * Time.fixedDeltaTime);
 	
 
 		yield return new WaitForSeconds(delay);
 
 		Vector3 NewPos4 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos4,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos4,speed * Time.fixedDeltaTime);
 
 
 		yield return new WaitForSeconds(delay);
 	
 		Vector3 NewPos5 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos5,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos5,speed * Time.fixedDeltaTime);
 
 
 		yield return new WaitForSeconds(delay);
 		Vector3 NewPos6 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos6,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos6,speed * Time.fixedDeltaTime);
 
 
 		yield return new WaitForSeconds(delay);
 
 		Vector3 NewPos7= new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos7,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos7,speed * Time.fixedDeltaTime);
 		
 		
 		yield return new WaitForSeconds(delay);
 		Vector3 NewPos8 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos8,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos8,speed * Time.fixedDeltaTime);
 		
 		
 		yield return new WaitForSeconds(delay);
 		Vector3 NewPos9 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos9,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos9,speed * Time.fixedDeltaTime);
 		
 		
 		yield return new WaitForSeconds(delay);
 		Vector3 NewPos10 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos10,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos10,speed * Time.fixedDeltaTime);
 		
 		
 		yield return new WaitForSeconds(delay);
 		Vector3 NewPos11 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos11,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos11,speed * Time.fixedDeltaTime);
 
 		yield return new WaitForSeconds(delay);
 		Vector3 NewPos12 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos12,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos12,speed * Time.fixedDeltaTime);
 
 
 		
 		yield return new WaitForSeconds(delay);
 		Vector3 NewPos13 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos13,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos13,speed * Time.fixedDeltaTime);
 		
 		
 		yield return new WaitForSeconds(delay);
 		Vector3 NewPos14 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos14,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos14,speed * Time.fixedDeltaTime);
 		
 		
 		yield return new WaitForSeconds(delay);
 		Vector3 NewPos15 = new Vector3(rb.transform.position.x + MoveMove,rb.transform.position.y,rb.transform.position.z);
-		rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos15,speed * Time.deltaTime);
+		rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15,speed * Time.fixedDeltaTime);
 
                 // Lights are switched off and both blink routines stopped every cycle, so the next
                 // cycle starts dark whichever side blinked.

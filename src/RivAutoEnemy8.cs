@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Same behaviour as the other traffic car, except that lane changes use a 12 s period, an x split
-/// at 11, and 20-unit moves.
+/// at -14, and 20-unit moves.
 /// </summary>
 public class RivAutoEnemy8: MonoBehaviour
 {
@@ -29,6 +29,7 @@ public class RivAutoEnemy8: MonoBehaviour
         // known state.
         right.enabled = false;
         left.enabled = false;
+        StartCoroutine(carsideleft());
     }
 
     /// <summary>
@@ -67,9 +68,9 @@ public class RivAutoEnemy8: MonoBehaviour
 
             TempXX = rb.transform.position.x;
             MoveMove = 0;
-            // The split at 11 decides the direction: cars below it head toward +x, the rest toward
-            // -x.
-            if (TempXX < 11)
+            // The split at -14 decides the direction: cars left of it head toward +x, the rest
+            // toward -x.
+            if (TempXX < -14)
             {
                 // Started by string so the StopCoroutine calls by the same name at the end of the
                 // cycle can stop it.
@@ -77,7 +78,7 @@ public class RivAutoEnemy8: MonoBehaviour
                 yield return new WaitForSeconds(1);
                 MoveMove = 20;
             }
-            else if (TempXX >= 11)
+            else if (TempXX >= -14)
             {
                 StartCoroutine("blinkright");
                 yield return new WaitForSeconds(1);
@@ -87,69 +88,69 @@ public class RivAutoEnemy8: MonoBehaviour
             float speed = 0.5f;
             yield return new WaitForSeconds(delay);
             var NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            // The blend fraction is speed * Time.deltaTime. At a 0.02 s frame this is 0.01, so
+            // The blend fraction is speed * Time.fixedDeltaTime, 0.01 at any frame rate, so
             // each step covers about 1% of the 20-unit offset, roughly 0.2 units.
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             yield return new WaitForSeconds(delay);
             NewPos = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            rb.transform.position = Vector3.Slerp(rb.transform.position, NewPos, speed * Time.deltaTime);
+            rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
 
             // Both lights are forced off before stopping the blinkers, since a blinker may be
             // stopped while its light is on.

@@ -130,4 +130,22 @@ public class TrafficTests : Highway
 		Assert.NotEqual(oncomingX, oncoming.transform.position.x);
 		Assert.NotEqual(sameX, same.transform.position.x);
 	}
+
+	/// <summary>rev3, rev6 and rev8 in lane -10, each near the truck's start at z = 0 as its first lane change ends.</summary>
+	[Fact]
+	public void OncomingCarsChangeLaneAlongXOnlyWithTheirLightsBlinking()
+	{
+		Drive(3);
+		var cars = new[] { (rev: 3, z: 240f), (rev: 6, z: 400f), (rev: 8, z: 430f) }.Select(c =>
+			Object.Instantiate((GameObject)typeof(Truck_Drive).GetField("rev" + c.rev).GetValue(truck), new Vector3(-10f, 4f, c.z), Quaternion.Euler(0, 180, 0))).ToList();
+		var blinked = new bool[3];
+		for (int frame = 0; frame < 750; frame++)
+		{
+			Type("wait 0.02");
+			for (int i = 0; i < 3; i++) blinked[i] |= cars[i].GetComponentsInChildren<Light>().Any(l => l.enabled);
+		}
+		Assert.All(blinked, Assert.True);
+		Assert.All(cars, c => Assert.NotInRange(c.transform.position.x, -12f, -8f));
+		Assert.All(cars, c => Assert.Equal(4f, c.transform.position.y, 3));
+	}
 }
