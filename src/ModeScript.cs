@@ -92,6 +92,7 @@ public class ModeScript : MonoBehaviour {
 	}
 
 	public void freecoinss(){
+		btndis.interactable = false;
 		StartCoroutine (checkInternetConnection());
 	}
 	void Update(){
@@ -120,12 +121,13 @@ public class ModeScript : MonoBehaviour {
 			float tempyourMoney1 = PlayerPrefs.GetFloat("TotalMoney");
 			tempyourMoney1 +=100;
 			PlayerPrefs.SetFloat("TotalMoney", tempyourMoney1);
-			// The coin button stays disabled for 10 seconds after a reward to stop repeated
-			// claims.
+			// The coin button, disabled since the press, stays so for 10 seconds after a reward
+			// to stop repeated claims.
 			btndis.interactable = false;
 			StartCoroutine (discoin());
 		} else {
 			nointernet.enabled = true;
+			btndis.interactable = true;
 		}
 	}
 	IEnumerator discoin(){

@@ -54,6 +54,7 @@ public class SplashScript : MonoBehaviour {
 
 	public void freecoinss()
 	{
+		btndis.enabled = false;
 		StartCoroutine(checkInternetConnection());
 	}
 
@@ -68,8 +69,8 @@ public class SplashScript : MonoBehaviour {
 				GoogleMobileAdsDemoScript add1 =	go.GetComponent<GoogleMobileAdsDemoScript>();
 				add1.showIV();
 			}
-			// Adds 100 coins on every successful check; the 10-second disable of btndis is the
-			// only limit on repeated rewards.
+			// Adds 100 coins on every successful check; btndis stays disabled from the press until
+			// 10 seconds after the reward.
 			float tempyourMoney = PlayerPrefs.GetFloat("TotalMoney");
 			tempyourMoney = tempyourMoney + 100;
 			PlayerPrefs.SetFloat("TotalMoney", tempyourMoney);
@@ -77,6 +78,7 @@ public class SplashScript : MonoBehaviour {
 			StartCoroutine(discoin());
 		} else {
 			nointernet.enabled = true;    
+			btndis.enabled = true;
 		}
 	}
 
@@ -107,8 +109,7 @@ public class SplashScript : MonoBehaviour {
 	
 	public void CoinClick()
 	{
-		// Plays the click when sound2 is 0, the reverse of the other handlers, which play it when
-		// sound2 is 1.
+		// Plays the click when sound2 is 0, effects on, as the other handlers do.
 		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
@@ -156,7 +157,7 @@ public class SplashScript : MonoBehaviour {
 		// frame.
 		Application.LoadLevel("Choose_Truck");
 				
-		if(PlayerPrefs.GetInt("sound2") == 1 )
+		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
 			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
@@ -168,7 +169,7 @@ public class SplashScript : MonoBehaviour {
 	public void StoreClick()
 	{		
 		Debug.Log("rrrrrrrrrrrr");
-		if(PlayerPrefs.GetInt("sound2") == 1 )
+		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
 			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
@@ -181,7 +182,7 @@ public class SplashScript : MonoBehaviour {
 		option.enabled = true;
 		splash.enabled = false;
 		
-		if(PlayerPrefs.GetInt("sound2") == 1 )
+		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
 			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
@@ -191,7 +192,7 @@ public class SplashScript : MonoBehaviour {
 	
 	public void ScoreUsClick()
 	{		
-		if(PlayerPrefs.GetInt("sound2") == 1 )
+		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
 			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
@@ -201,7 +202,7 @@ public class SplashScript : MonoBehaviour {
 	
 	public void RateClick()
 	{	
-		if(PlayerPrefs.GetInt("sound2") == 1 )
+		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
 			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
@@ -218,7 +219,7 @@ public class SplashScript : MonoBehaviour {
 	public void GameCenterClick()
 	{
 		
-		if(PlayerPrefs.GetInt("sound2") == 1 )
+		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
 			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
@@ -228,7 +229,7 @@ public class SplashScript : MonoBehaviour {
 	
 	public void goToSplash()
 	{
-		if(PlayerPrefs.GetInt("sound2") == 1 )
+		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
 			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();

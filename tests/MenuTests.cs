@@ -40,18 +40,28 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void OptionsAndSplashCanvasesSwitchAndTheClickFollowsItsKey()
+	public void OptionsAndSplashCanvasesSwitchAndTheButtonsClickOnlyWhileEffectsAreOn()
 	{
 		Type("click OptionClick");
 		Assert.True(Menu.option.enabled);
 		Assert.False(Menu.splash.enabled);
-		// These buttons play the click only while sound2 is 1.
-		Assert.False(Sound.clickSound.isPlaying);
-		PlayerPrefs.SetInt("sound2", 1);
 		Type("click goToSplash");
-		Assert.True(Sound.clickSound.isPlaying);
 		Assert.True(Menu.splash.enabled);
 		Assert.False(Menu.option.enabled);
+
+		string[] buttons = { "StoreClick", "OptionClick", "ScoreUsClick", "RateClick", "GameCenterClick", "goToSplash", "PlayClick" };
+		Type("click soundOnOff");
+		foreach (string button in buttons[..^1])
+		{
+			Type("wait 0.3", "click " + button);
+			Assert.False(Sound.clickSound.isPlaying, button);
+		}
+		Type("click soundOnOff");
+		foreach (string button in buttons)
+		{
+			Type("wait 0.3", "click " + button);
+			Assert.True(Sound.clickSound.isPlaying, button);
+		}
 	}
 
 	[Fact]
