@@ -193,10 +193,8 @@ public static class Scenes
 		new GameObject("scenery t1") { tag = "t1" };
 		new GameObject("scenery t2") { tag = "t2" };
 
-		// The road's collider starts ahead of the truck, which reaches it after camgo's first
-		// sample: any first contact stops camgo and with it the crash pull-back.
 		var road = new GameObject("road") { tag = "road" };
-		road.transform.position = new Vector3(0f, 1.8f, 500060f);
+		road.transform.position = new Vector3(0f, 1.8f, 499990f);
 		road.AddComponent<BoxCollider>().size = new Vector3(50f, 1.6f, 1000000f);
 	}
 
@@ -204,7 +202,7 @@ public static class Scenes
 	{
 		int chosen = PlayerPrefs.GetInt("carSelected111");
 		var ground = new GameObject("ground") { tag = "road" };
-		ground.transform.position = new Vector3(0f, -1f, 500000f);
+		ground.transform.position = new Vector3(0f, -1f, 499000f);
 		ground.AddComponent<BoxCollider>().size = new Vector3(40f, 2f, 1000000f);
 
 		// The model's forward is its +X: turned -90 about y, it drives along the road (+z).

@@ -46,9 +46,9 @@ public class CarSkidmarks : MonoBehaviour
 		
 		
 		
-		// Marks appear only while braking and after collision1 has set checkSkid; releasing the
-		// brake always hides them.
-		if (brakeOn) {
+		// Marks appear only while braking and while collision1 has set checkSkid; releasing the
+		// brake or notCollision1 hides them.
+		if (brakeOn && checkSkid) {
 			if(checkSkid==true){
 				skidMarkPrefab.gameObject.SetActive(true);
 			}

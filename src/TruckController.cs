@@ -191,7 +191,7 @@ public class TruckController : MonoBehaviour {
 				RearLeftWheel.brakeTorque = 0f;
 				RearRightWheel.brakeTorque = 0f;
 
-				rb.AddForce(transform.up * (revMaxTroque*-1));
+				rb.AddForce(transform.right * (revMaxTroque*-1));
 				
 			}
 			else

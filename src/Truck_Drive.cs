@@ -1470,11 +1470,11 @@ public class Truck_Drive : MonoBehaviour {
 	/// </summary>
 	private float MeGoCam=0;
 	void OnCollisionEnter (Collision col) {
-		// Runs for every collision, not only with Enemy, so the first contact of any kind freezes
-		// MeGoCam at its last sampled value. Stopping by name works because Start launched camgo
-		// by name.
-		StopCoroutine ("camgo");
-		if (col.gameObject.tag == "Enemy") {
+		// Only the first Enemy contact, the crash, freezes MeGoCam at its last sampled value; once
+		// the truck is frozen, later contacts change nothing. Stopping by name works because Start
+		// launched camgo by name.
+		if (col.gameObject.tag == "Enemy" && transform.rigidbody.constraints != RigidbodyConstraints.FreezeAll) {
+			StopCoroutine ("camgo");
 			if (PlayerPrefs.GetInt("sound2") == 0) {
 				GameObject soundObject = GameObject.Find ("forSound");
 				BGSound soundScript = soundObject.GetComponent <BGSound> ();
@@ -1614,7 +1614,7 @@ public class Truck_Drive : MonoBehaviour {
 		
 	}
 	public void ReloadScene() {
-		if (PlayerPrefs.GetInt("sound2") == 1) {
+		if (PlayerPrefs.GetInt("sound2") == 0) {
 			GameObject soundObject = GameObject.Find ("forSound");
 			BGSound soundScript = soundObject.GetComponent <BGSound> ();
 			soundScript.BTEffect ();
@@ -1636,7 +1636,7 @@ public class Truck_Drive : MonoBehaviour {
 			AdMobScript.showIV();
 		}
 		
-		if (PlayerPrefs.GetInt("sound2") == 1) {
+		if (PlayerPrefs.GetInt("sound2") == 0) {
 			GameObject soundObject = GameObject.Find ("forSound");
 			BGSound soundScript = soundObject.GetComponent <BGSound> ();
 			soundScript.BTEffect ();
@@ -1650,11 +1650,13 @@ public class Truck_Drive : MonoBehaviour {
 		// run.
 		Application.LoadLevel("Choose_Truck");
 		Time.timeScale = 1.0f;
-		if (PlayerPrefs.GetInt("sound2") == 1) {
+		if (PlayerPrefs.GetInt("sound2") == 0) {
 			GameObject soundObject = GameObject.Find ("forSound");
 			BGSound soundScript = soundObject.GetComponent <BGSound> ();
 			soundScript.BTEffect ();
-			soundScript.bgPlay();
+		}
+		if (PlayerPrefs.GetInt("sound1") == 0) {
+			GameObject.Find ("forSound").GetComponent <BGSound> ().bgPlay();
 		}
 	}
 	public int g=0;

@@ -38,6 +38,7 @@ public class RoadTests : Play
 		Road();
 		Type("key DownArrow down", "wait 0.1");
 		Assert.All(Rear, w => Assert.Equal((-100f, 0f), (w.motorTorque, w.brakeTorque)));
+		Assert.True(Velocity.z < -5 && System.Math.Abs(Velocity.y) < 0.01f, Velocity.ToString());
 		Type("key DownArrow up", "click touchDownBack", "wait 0.02");
 		Assert.All(Rear, w => Assert.Equal(-100f, w.motorTorque));
 		Type("click touchUpBack", "wait 0.02");

@@ -75,8 +75,10 @@ public class TrackTests : Highway
 		Drive(3);
 		Transform left = GameObject.Find("RL").transform, right = GameObject.Find("RR").transform;
 		GameObject Mark(Transform wheel) => wheel.GetComponent<CarSkidmarks>().skidMarkPrefab;
+		truck.transform.position += new Vector3(0, 5, 0);
 		Type("click OnBrakeDown", "wait 0.1");
 		Assert.False(Mark(left).activeSelf);
+		truck.transform.position -= new Vector3(0, 5, 0);
 		Type("click OnBrakeUp", "wait 1.5", "click OnBrakeDown", "wait 0.1");
 		Assert.True(Mark(left).activeSelf && Mark(right).activeSelf);
 		Assert.Equal(2.6f + 0.5f, left.position.y, 3);
