@@ -82,7 +82,8 @@ public class RivAutoEnemy1 : MonoBehaviour {
 
 
             Vector3 NewPos      = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
-            // Each step moves only speed * Time.fixedDeltaTime of the gap, 1% at any frame rate; FixedUpdate's x clamp also pulls the car back.
+            // Each step moves only speed * Time.fixedDeltaTime of the gap, 1% at any frame rate;
+            // FixedUpdate's x clamp also pulls the car back.
             rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos, speed * Time.fixedDeltaTime);
             yield return new WaitForSeconds(delay); //2
             Vector3 NewPos1     = new Vector3(rb.transform.position.x + MoveMove, rb.transform.position.y, rb.transform.position.z);
