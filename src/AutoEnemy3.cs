@@ -360,9 +360,7 @@ public class AutoEnemy3 : MonoBehaviour {
         }
 
 
-        float side = 0;
-
-        side = transform.position.x;
+        float side = transform.position.x;
 
         // The mode is read again on every physics step, so a changed mode moves the road edges at
         // once. The lane-change coroutine picked in Start stays as it was.

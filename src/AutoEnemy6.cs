@@ -24,11 +24,9 @@ public class AutoEnemy6 : MonoBehaviour
         // Replaces any inspector reference with the Rigidbody on this object. That Rigidbody must
         // exist, or FixedUpdate will fail.
         rb = GetComponent<Rigidbody>();
-#pragma warning disable CS0618 // Type or member is obsolete
         // Both indicator lights must be assigned in the inspector, and they start off.
-        right.  enabled = false;
-        left.   enabled = false;
-#pragma warning restore CS0618 // Type or member is obsolete
+        right.enabled = false;
+        left.enabled = false;
     }
 
     /// <summary>
@@ -40,9 +38,7 @@ public class AutoEnemy6 : MonoBehaviour
         while (true)
         {
             yield return new WaitForSeconds(0.1f);
-#pragma warning disable CS0618 // Type or member is obsolete
-            right.  enabled = !right.   enabled;
-#pragma warning restore CS0618 // Type or member is obsolete
+            right.enabled = !right.enabled;
         }
     }
     IEnumerator blinkleft()
@@ -50,9 +46,7 @@ public class AutoEnemy6 : MonoBehaviour
         while (true)
         {
             yield return new WaitForSeconds(0.1f);
-#pragma warning disable CS0618 // Type or member is obsolete
-            left.   enabled = !left.    enabled;
-#pragma warning restore CS0618 // Type or member is obsolete
+            left.enabled = !left.enabled;
         }
     }
 
@@ -139,12 +133,10 @@ public class AutoEnemy6 : MonoBehaviour
 
             // Resetting MoveMove leaves no side target between lane changes.
             MoveMove = 0;
-#pragma warning disable CS0618 // Type or member is obsolete
             // The lights are switched off before the blink coroutines stop. Both happen in the
             // same frame, so no toggle can turn a light back on afterward.
             left.enabled = false;
             right.enabled = false;
-#pragma warning restore CS0618 // Type or member is obsolete
             StopCoroutine("blinkleft");
             StopCoroutine("blinkright");
 
@@ -228,10 +220,8 @@ public class AutoEnemy6 : MonoBehaviour
             rb.transform.position = Vector3.Lerp(rb.transform.position, NewPos15, speed * Time.fixedDeltaTime);
 
             MoveMove = 0;
-#pragma warning disable CS0618 // Type or member is obsolete
             left.enabled = false;
             right.enabled = false;
-#pragma warning restore CS0618 // Type or member is obsolete
             StopCoroutine("blinkleft");
             StopCoroutine("blinkright");
 

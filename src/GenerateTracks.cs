@@ -39,9 +39,9 @@ public class GenerateTracks : MonoBehaviour {
 		Vector3 tracPos1 = new Vector3 (5f, 10f, 159.55f);
 		Vector3 tracPos2 = new Vector3 (5f, 10f, 269.10f);
 		
-		childobject = Instantiate(RoadObj1, tracPos, Quaternion.Euler(0,0,0)) as GameObject;
-		childobject1 = Instantiate(RoadObj2, tracPos1, Quaternion.Euler(0,0,0)) as GameObject;
-		childobject2 = Instantiate(RoadObj3, tracPos2, Quaternion.Euler(0,0,0)) as GameObject;
+		childobject = Instantiate(RoadObj1, tracPos, Quaternion.Euler(0,0,0));
+		childobject1 = Instantiate(RoadObj2, tracPos1, Quaternion.Euler(0,0,0));
+		childobject2 = Instantiate(RoadObj3, tracPos2, Quaternion.Euler(0,0,0));
 		
 		myArrayList.Add(childobject);
 		myArrayList.Add(childobject1);
@@ -172,12 +172,10 @@ public class GenerateTracks : MonoBehaviour {
 		}
 		else if (PathCount == 2) 
 		{
-			float Xroad = -14.8f;
 			childobject1.transform.position = new Vector3(5f, 10f, Zpos);
 		}
 		else
 		{
-			float Xroad = 104.59f;
 			childobject2.transform.position = new Vector3(5f, 10f, Zpos);
 			PathCount = 0;
 		}

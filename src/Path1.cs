@@ -22,7 +22,7 @@ public class Path1 : MonoBehaviour {
 	{
 		Vector3 trackPos1 = new Vector3 (500f,-0.65f,Zpos);
 		
-		GameObject tempObj1 = Instantiate(RoadObj1, trackPos1, Quaternion.Euler(0,0,0)) as GameObject;
+		GameObject tempObj1 = Instantiate(RoadObj1, trackPos1, Quaternion.Euler(0,0,0));
 
 		myArrayList.Add(tempObj1);
 		
@@ -66,25 +66,23 @@ public class Path1 : MonoBehaviour {
 		if (PathCount == 1) 
 		{
 			Vector3 roadPos11 = new Vector3 (500f, -0.65f, Zpos + 12.8f);
-			GameObject tempObj11 = Instantiate(RoadObj1, roadPos11, Quaternion.Euler(0,0,0))as GameObject;
+			GameObject tempObj11 = Instantiate(RoadObj1, roadPos11, Quaternion.Euler(0,0,0));
 
 			myArrayList.Add(tempObj11);
 		}
 		else if (PathCount == 2) 
 		{
-			float Xroad1 = -14.8f;
-			Vector3 roadPos21 = new Vector3 (Xroad1,0, (Zpos + 5 - 711) );
+			Vector3 roadPos21 = new Vector3 (-14.8f,0, (Zpos + 5 - 711) );
 			
-			GameObject tempObj21 = Instantiate(RoadObj2,roadPos21, Quaternion.Euler(0,0,0))as GameObject;
+			GameObject tempObj21 = Instantiate(RoadObj2,roadPos21, Quaternion.Euler(0,0,0));
 
 			myArrayList.Add(tempObj21);
 		}
 		else
 		{
-			float Xroad1 = 104.59f;
-			Vector3 roadPos31 = new Vector3 (Xroad1,0, (Zpos + 5 - 3647));
+			Vector3 roadPos31 = new Vector3 (104.59f,0, (Zpos + 5 - 3647));
 			
-			GameObject tempObj31 = Instantiate(RoadObj3,roadPos31, Quaternion.Euler(0,0,0))as GameObject;
+			GameObject tempObj31 = Instantiate(RoadObj3,roadPos31, Quaternion.Euler(0,0,0));
 
 			myArrayList.Add(tempObj31);
 			PathCount = 0;

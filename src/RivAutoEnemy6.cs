@@ -13,12 +13,12 @@ public class RivAutoEnemy6 : MonoBehaviour {
     /// Reset to 0 at the start of every SensorUse call and set to 1 when any ray hits an "Enemy";
     /// FixedUpdate reads it straight afterwards.
     /// </summary>
-    int flag = new int();
+    int flag;
  
      Vector3 direction;
      RaycastHit hit;
-    public UnityEngine.Light right;
-    public UnityEngine.Light left ;
+    public Light right;
+    public Light left ;
 
     
     public	float TempXX;

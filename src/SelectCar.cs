@@ -82,7 +82,6 @@ public class SelectCar : MonoBehaviour {
 		// Saves the browsed car right away, so the saved choice follows the car on screen.
 		PlayerPrefs.SetInt ("carSelected111",_currentID);
 	
-		int carSelected1=PlayerPrefs.GetInt ("carSelected111");
 	
 	}
 
@@ -180,7 +179,6 @@ public class SelectCar : MonoBehaviour {
 		// Writes the choice again before loading the next scene, which can read "carSelected111".
 		PlayerPrefs.SetInt ("carSelected111",_currentID);
 		
-		int carSelected1=PlayerPrefs.GetInt ("carSelected111");
 
 		int audio=PlayerPrefs.GetInt("soundImage");
 		

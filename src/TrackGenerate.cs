@@ -34,9 +34,9 @@ public class TrackGenerate : MonoBehaviour {
 		Vector3 v3 = new Vector3(104.59f,0,(Zpos+1007-3647));
 
 
-		 childobject =  Instantiate(RoadObj1,v1,Quaternion.Euler(0,0,0)) as GameObject;
-		 childobject1 = Instantiate(RoadObj2,v2,Quaternion.Euler(0,0,0)) as GameObject;
-		 childobject2 = Instantiate(RoadObj3,v3,Quaternion.Euler(0,0,0)) as GameObject;
+		 childobject =  Instantiate(RoadObj1,v1,Quaternion.Euler(0,0,0));
+		 childobject1 = Instantiate(RoadObj2,v2,Quaternion.Euler(0,0,0));
+		 childobject2 = Instantiate(RoadObj3,v3,Quaternion.Euler(0,0,0));
 			
 		myArrayList.Add(childobject);
 		myArrayList.Add(childobject1);
@@ -107,12 +107,12 @@ public class TrackGenerate : MonoBehaviour {
 			childobject.transform.position = new Vector3(500,-0.65f,Zpos+12.8f+1002);
 		}
 		else if(PathCount == 2)
-		{float tempvalue = -14.8f;
-			childobject1.transform.position = new Vector3(tempvalue,0,Zpos+5-711+1002);
+		{
+			childobject1.transform.position = new Vector3(-14.8f,0,Zpos+5-711+1002);
 		}
 		else 
-		{float tempvalue = 104.59f;
-			childobject2.transform.position = new Vector3(tempvalue,0,Zpos+5-3647+1002);
+		{
+			childobject2.transform.position = new Vector3(104.59f,0,Zpos+5-3647+1002);
 			PathCount =	0;
 		}
 	}

@@ -638,7 +638,6 @@ public class Truck_Drive : MonoBehaviour {
 	void Update () {
 		SpawnCar ();
 		path ();
-		int temp_temp = PlayerPrefs.GetInt("control123");
 		float ChangeTurnSpeed = 0;
 		MySpeed = rb.velocity.magnitude;
 		float moveMin = 0;
