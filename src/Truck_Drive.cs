@@ -158,24 +158,24 @@ public class Truck_Drive : MonoBehaviour {
 			carfocus.enabled = false;
 			lefthead.enabled = false;
 			righthead.enabled = false;
-			GameObject person = GameObject.FindWithTag ("backlight1");
+			GameObject backlight1 = GameObject.FindWithTag ("backlight1");
 			transparent = Shader.Find("Unlit/Texture");
-			person.renderer.material.shader = transparent;
-			GameObject person1 = GameObject.FindWithTag ("backlight2");
+			backlight1.renderer.material.shader = transparent;
+			GameObject backlight2 = GameObject.FindWithTag ("backlight2");
 			transparent = Shader.Find("Unlit/Texture");
-			person1.renderer.material.shader = transparent;
+			backlight2.renderer.material.shader = transparent;
 		}else if (Location == 2 || Location == 4) {
 			sunlight.enabled = false;
 			moonlight.enabled = true;
 			carfocus.enabled = true;
 			lefthead.enabled = true;
 			righthead.enabled = true;
-			GameObject person = GameObject.FindWithTag ("backlight1");
+			GameObject backlight1 = GameObject.FindWithTag ("backlight1");
 			transparent = Shader.Find("Diffuse");
-			person.renderer.material.shader = transparent;
-			GameObject person1 = GameObject.FindWithTag ("backlight2");
+			backlight1.renderer.material.shader = transparent;
+			GameObject backlight2 = GameObject.FindWithTag ("backlight2");
 			transparent = Shader.Find("Diffuse");
-			person1.renderer.material.shader = transparent;
+			backlight2.renderer.material.shader = transparent;
 			
 			transparent = Shader.Find("Diffuse");
 			transparent1 = Shader.Find("Transparent/Diffuse");
@@ -638,7 +638,7 @@ public class Truck_Drive : MonoBehaviour {
 	void Update () {
 		SpawnCar ();
 		path ();
-		float ChangeTurnSpeed = 0;
+		float truckX = 0;
 		MySpeed = rb.velocity.magnitude;
 		float moveMin = 0;
 		float moveMax = 0;
@@ -653,15 +653,15 @@ public class Truck_Drive : MonoBehaviour {
 			moveMin = -20.15f;
 			moveMax = 18.02f;	
 			Vector3 v = rb.position;
-			ChangeTurnSpeed = transform.position.x;
+			truckX = transform.position.x;
 			float x = Input.acceleration.x;
 			float turnSpeed = x * 70.0f;
-			if(ChangeTurnSpeed > moveMin && ChangeTurnSpeed < moveMax){
-				if(ChangeTurnSpeed <= moveMin){
+			if(truckX > moveMin && truckX < moveMax){
+				if(truckX <= moveMin){
 					if(turnSpeed < 0){
-						turnSpeed = 00;
+						turnSpeed = 0;
 					}
-				}else if(ChangeTurnSpeed >= moveMax){
+				}else if(truckX >= moveMax){
 					if(turnSpeed > 0){
 						turnSpeed = 0;
 					}
@@ -669,11 +669,11 @@ public class Truck_Drive : MonoBehaviour {
 				transform.rotation = Quaternion.Slerp (transform.rotation, 
 				                                       Quaternion.Euler (0, turnSpeed, 0), Time.deltaTime * 10);
 			}else {
-				if(ChangeTurnSpeed <= moveMin){
+				if(truckX <= moveMin){
 					if(turnSpeed < 0){
 						turnSpeed = 0f;
 					}
-				}else if(ChangeTurnSpeed >= moveMax){
+				}else if(truckX >= moveMax){
 					if(turnSpeed > 0){
 						turnSpeed = 0;
 					}
@@ -683,14 +683,14 @@ public class Truck_Drive : MonoBehaviour {
 			}
 			// Pulls x back toward the crossed edge by 10 × Time.deltaTime of the gap per frame. At
 			// x = -21 and 60 fps that is about a sixth of 0.85, to roughly -20.86.
-			if (ChangeTurnSpeed < moveMin) {
-				ChangeTurnSpeed= -20.15f;
-				v.x = Mathf.Lerp(v.x, ChangeTurnSpeed, 10 * Time.deltaTime);
+			if (truckX < moveMin) {
+				truckX = moveMin;
+				v.x = Mathf.Lerp(v.x, truckX, 10 * Time.deltaTime);
 				rb.position =v;
 			}
-			if (ChangeTurnSpeed > moveMax) {
-				ChangeTurnSpeed= 18.02f;
-				v.x = Mathf.Lerp(v.x, ChangeTurnSpeed, 10 * Time.deltaTime);
+			if (truckX > moveMax) {
+				truckX = moveMax;
+				v.x = Mathf.Lerp(v.x, truckX, 10 * Time.deltaTime);
 				rb.position =v;
 			}
 			
@@ -700,15 +700,15 @@ public class Truck_Drive : MonoBehaviour {
 			
 			
 			Vector3 v = rb.position;
-			ChangeTurnSpeed = transform.position.x;
+			truckX = transform.position.x;
 			float x = Input.acceleration.x;
 			float turnSpeed = x * 40.0f;
-			if(ChangeTurnSpeed > moveMin && ChangeTurnSpeed < moveMax){
-				if(ChangeTurnSpeed <= moveMin){
+			if(truckX > moveMin && truckX < moveMax){
+				if(truckX <= moveMin){
 					if(turnSpeed < 0){
-						turnSpeed = 00;
+						turnSpeed = 0;
 					}
-				}else if(ChangeTurnSpeed >= moveMax){
+				}else if(truckX >= moveMax){
 					if(turnSpeed > 0){
 						turnSpeed = 0;
 					}
@@ -716,11 +716,11 @@ public class Truck_Drive : MonoBehaviour {
 				transform.rotation = Quaternion.Slerp (transform.rotation, 
 				                                       Quaternion.Euler (0, turnSpeed, 0), Time.deltaTime * 10);
 			}else {
-				if(ChangeTurnSpeed <= moveMin){
+				if(truckX <= moveMin){
 					if(turnSpeed < 0){
 						turnSpeed = 0f;
 					}
-				}else if(ChangeTurnSpeed >= moveMax){
+				}else if(truckX >= moveMax){
 					if(turnSpeed > 0){
 						turnSpeed = 0;
 					}
@@ -728,14 +728,14 @@ public class Truck_Drive : MonoBehaviour {
 				transform.rotation = Quaternion.Slerp (transform.rotation, 
 				                                       Quaternion.Euler (0, turnSpeed, 0), Time.deltaTime * 10);
 			}
-			if (ChangeTurnSpeed < moveMin) {
-				ChangeTurnSpeed= -20.15f;
-				v.x = Mathf.Lerp(v.x, ChangeTurnSpeed, 10 * Time.deltaTime);
+			if (truckX < moveMin) {
+				truckX = moveMin;
+				v.x = Mathf.Lerp(v.x, truckX, 10 * Time.deltaTime);
 				rb.position =v;
 			}
-			if (ChangeTurnSpeed > moveMax) {
-				ChangeTurnSpeed= 18.02f;
-				v.x = Mathf.Lerp(v.x, ChangeTurnSpeed, 10 * Time.deltaTime);
+			if (truckX > moveMax) {
+				truckX = moveMax;
+				v.x = Mathf.Lerp(v.x, truckX, 10 * Time.deltaTime);
 				rb.position =v;
 			}
 			
@@ -745,15 +745,15 @@ public class Truck_Drive : MonoBehaviour {
 			
 			
 			Vector3 v = rb.position;
-			ChangeTurnSpeed = transform.position.x;
+			truckX = transform.position.x;
 			float x = Input.acceleration.x;
 			float turnSpeed = x * 10.0f;
-			if(ChangeTurnSpeed > moveMin && ChangeTurnSpeed < moveMax){
-				if(ChangeTurnSpeed <= moveMin){
+			if(truckX > moveMin && truckX < moveMax){
+				if(truckX <= moveMin){
 					if(turnSpeed < 0){
-						turnSpeed = 00;
+						turnSpeed = 0;
 					}
-				}else if(ChangeTurnSpeed >= moveMax){
+				}else if(truckX >= moveMax){
 					if(turnSpeed > 0){
 						turnSpeed = 0;
 					}
@@ -761,11 +761,11 @@ public class Truck_Drive : MonoBehaviour {
 				transform.rotation = Quaternion.Slerp (transform.rotation, 
 				                                       Quaternion.Euler (0, turnSpeed, 0), Time.deltaTime * 10);
 			}else {
-				if(ChangeTurnSpeed <= moveMin){
+				if(truckX <= moveMin){
 					if(turnSpeed < 0){
 						turnSpeed = 0f;
 					}
-				}else if(ChangeTurnSpeed >= moveMax){
+				}else if(truckX >= moveMax){
 					if(turnSpeed > 0){
 						turnSpeed = 0;
 					}
@@ -773,14 +773,14 @@ public class Truck_Drive : MonoBehaviour {
 				transform.rotation = Quaternion.Slerp (transform.rotation, 
 				                                       Quaternion.Euler (0, turnSpeed, 0), Time.deltaTime * 10);
 			}
-			if (ChangeTurnSpeed < moveMin) {
-				ChangeTurnSpeed= -20.15f;
-				v.x = Mathf.Lerp(v.x, ChangeTurnSpeed, 10 * Time.deltaTime);
+			if (truckX < moveMin) {
+				truckX = moveMin;
+				v.x = Mathf.Lerp(v.x, truckX, 10 * Time.deltaTime);
 				rb.position =v;
 			}
-			if (ChangeTurnSpeed > moveMax) {
-				ChangeTurnSpeed= 18.02f;
-				v.x = Mathf.Lerp(v.x, ChangeTurnSpeed, 10 * Time.deltaTime);
+			if (truckX > moveMax) {
+				truckX = moveMax;
+				v.x = Mathf.Lerp(v.x, truckX, 10 * Time.deltaTime);
 				rb.position =v;
 			}
 		}
@@ -827,8 +827,8 @@ public class Truck_Drive : MonoBehaviour {
 		// scoring again on later frames while it stays alongside.
 		if (Physics.Raycast (transform.position, direction, out hit, 7.0f)) {
 			if ((hit.collider).gameObject.tag == "Enemy") {
-				GameObject now = (hit.collider).gameObject;
-				AutoEnemy2 myscr = now.GetComponent<AutoEnemy2> ();
+				GameObject car = (hit.collider).gameObject;
+				AutoEnemy2 myscr = car.GetComponent<AutoEnemy2> ();
 				
 				if (myscr) {
 					if (myscr.givePoint == 1) {	
@@ -842,8 +842,8 @@ public class Truck_Drive : MonoBehaviour {
 		}
 		if (Physics.Raycast (transform.position, direction1, out hit, 7.0f)) {
 			if ((hit.collider).gameObject.tag == "Enemy") {
-				GameObject now = (hit.collider).gameObject;
-				AutoEnemy2 myscr = now.GetComponent<AutoEnemy2> ();
+				GameObject car = (hit.collider).gameObject;
+				AutoEnemy2 myscr = car.GetComponent<AutoEnemy2> ();
 				
 				if (myscr) {
 					if (myscr.givePoint == 1) {	
@@ -1041,9 +1041,9 @@ public class Truck_Drive : MonoBehaviour {
 		Vector3 vAcceleration = new Vector3 (0, 0, 10.0f);
 		rb.AddForce (vAcceleration);
 		
-		int SpeedUpCount1 = (int)Mathf.Round (MySpeed);
+		int shownSpeed = (int)Mathf.Round (MySpeed);
 		// Shown speed is the velocity magnitude rounded to a whole number.
-		speed_txtobj.text = string.Empty + SpeedUpCount1;
+		speed_txtobj.text = string.Empty + shownSpeed;
 		// World units moved since the last physics step, divided by 2000. For example, 100 units
 		// add 0.05 to the value shown with a " KM" suffix. The 2f threshold below and the 0.6 in
 		// Update are in these same units.
@@ -1068,19 +1068,19 @@ public class Truck_Drive : MonoBehaviour {
 		int Location = PlayerPrefs.GetInt ("PlayerLocation");
 		
 		if (Location == 2 || Location == 4) {
-			GameObject person = GameObject.FindWithTag ("backlight1");
+			GameObject backlight1 = GameObject.FindWithTag ("backlight1");
 			transparent = Shader.Find("Unlit/Texture");
-			person.renderer.material.shader = transparent;
-			GameObject person1 = GameObject.FindWithTag ("backlight2");
+			backlight1.renderer.material.shader = transparent;
+			GameObject backlight2 = GameObject.FindWithTag ("backlight2");
 			transparent2 = Shader.Find("Unlit/Texture");
-			person1.renderer.material.shader = transparent2;
+			backlight2.renderer.material.shader = transparent2;
 		}else if (Location == 1 || Location == 3) {
-			GameObject person = GameObject.FindWithTag ("backlight1");
+			GameObject backlight1 = GameObject.FindWithTag ("backlight1");
 			transparent = Shader.Find("Diffuse");
-			person.renderer.material.shader = transparent;
-			GameObject person1 = GameObject.FindWithTag ("backlight2");
+			backlight1.renderer.material.shader = transparent;
+			GameObject backlight2 = GameObject.FindWithTag ("backlight2");
 			transparent2 = Shader.Find("Diffuse");
-			person1.renderer.material.shader = transparent2;
+			backlight2.renderer.material.shader = transparent2;
 		}
 		BrakeOn = true;
 	}
@@ -1089,20 +1089,20 @@ public class Truck_Drive : MonoBehaviour {
 		int Location = PlayerPrefs.GetInt ("PlayerLocation");
 		
 		if (Location == 2 || Location == 4) {
-			GameObject person = GameObject.FindWithTag ("backlight1");
+			GameObject backlight1 = GameObject.FindWithTag ("backlight1");
 			transparent = Shader.Find("Diffuse");
-			person.renderer.material.shader = transparent;
-			GameObject person1 = GameObject.FindWithTag ("backlight2");
+			backlight1.renderer.material.shader = transparent;
+			GameObject backlight2 = GameObject.FindWithTag ("backlight2");
 			transparent2 = Shader.Find("Diffuse");
-			person1.renderer.material.shader = transparent2;
+			backlight2.renderer.material.shader = transparent2;
 		}
 		if (Location == 1 || Location == 3) {
-			GameObject person = GameObject.FindWithTag ("backlight1");
+			GameObject backlight1 = GameObject.FindWithTag ("backlight1");
 			transparent = Shader.Find("Unlit/Texture");
-			person.renderer.material.shader = transparent;
-			GameObject person1 = GameObject.FindWithTag ("backlight2");
+			backlight1.renderer.material.shader = transparent;
+			GameObject backlight2 = GameObject.FindWithTag ("backlight2");
 			transparent2 = Shader.Find("Unlit/Texture");
-			person1.renderer.material.shader = transparent2;
+			backlight2.renderer.material.shader = transparent2;
 		}
 		BrakeOn = false;
 	}
@@ -1153,8 +1153,8 @@ public class Truck_Drive : MonoBehaviour {
 		foreach (GameObject target in targets) 
 		{
 			LastCarZ = transform.position.z;	
-			float UPPERCHECK = transform.position.z - target.transform.position.z;
-			if (UPPERCHECK > 700f || target.transform.position.z - transform.position.z > 1500f) {
+			float behind = transform.position.z - target.transform.position.z;
+			if (behind > 700f || target.transform.position.z - transform.position.z > 1500f) {
 				
 				
 				float createxz = UnityEngine.Random.Range(-21.0f, 19.4f);
@@ -1201,8 +1201,8 @@ public class Truck_Drive : MonoBehaviour {
 			foreach (GameObject target in targets) 
 			{
 				LastCarZ = transform.position.z;	
-				float UPPERCHECK = transform.position.z - target.transform.position.z;
-				if (UPPERCHECK > 400f || target.transform.position.z - transform.position.z > 1500f) {
+				float behind = transform.position.z - target.transform.position.z;
+				if (behind > 400f || target.transform.position.z - transform.position.z > 1500f) {
 					
 					float createxz = UnityEngine.Random.Range(-21.0f, 19.4f);
 					target.transform.rotation = Quaternion.Euler (0f, 0f, 0f); 
@@ -1240,8 +1240,8 @@ public class Truck_Drive : MonoBehaviour {
 			foreach (GameObject target in targets) 
 			{
 				LastCarZ = transform.position.z;	
-				float UPPERCHECK = transform.position.z - target.transform.position.z;
-				if (UPPERCHECK > 400f || target.transform.position.z - transform.position.z > 1500f) {
+				float behind = transform.position.z - target.transform.position.z;
+				if (behind > 400f || target.transform.position.z - transform.position.z > 1500f) {
 					
 					float createxz = UnityEngine.Random.Range(-21.0f, 19.4f);
 					target.transform.rotation = Quaternion.Euler (0f, 0f, 0f); 
@@ -1271,8 +1271,8 @@ public class Truck_Drive : MonoBehaviour {
 			foreach (GameObject target in targets) 
 			{
 				LastCarZ = transform.position.z;	
-				float UPPERCHECK = transform.position.z - target.transform.position.z;
-				if (UPPERCHECK > 500f || target.transform.position.z - transform.position.z > 1500f) {
+				float behind = transform.position.z - target.transform.position.z;
+				if (behind > 500f || target.transform.position.z - transform.position.z > 1500f) {
 					
 					float createxz = UnityEngine.Random.Range(-21.0f, 19.4f);
 					target.transform.rotation = Quaternion.Euler (0f, 0f, 0f); 
@@ -1295,8 +1295,8 @@ public class Truck_Drive : MonoBehaviour {
 			{
 				
 				LastCarZ = transform.position.z;	
-				float UPPERCHECK = transform.position.z - target.transform.position.z;
-				if (UPPERCHECK > 500f || target.transform.position.z - transform.position.z > 1500f) {
+				float behind = transform.position.z - target.transform.position.z;
+				if (behind > 500f || target.transform.position.z - transform.position.z > 1500f) {
 					
 					
 				}
@@ -1315,8 +1315,8 @@ public class Truck_Drive : MonoBehaviour {
 		foreach (GameObject target in targets) 
 		{
 			LastCarZ = transform.position.z;	
-			float UPPERCHECK = transform.position.z - target.transform.position.z;
-			if (UPPERCHECK > 900f || target.transform.position.z - transform.position.z > 2000f) {
+			float behind = transform.position.z - target.transform.position.z;
+			if (behind > 900f || target.transform.position.z - transform.position.z > 2000f) {
 				
 				
 				float createxz = UnityEngine.Random.Range(3f, 19.2f);
@@ -1360,8 +1360,8 @@ public class Truck_Drive : MonoBehaviour {
 		foreach (GameObject target in targets) 
 		{
 			LastCarZ = transform.position.z;	
-			float UPPERCHECK = transform.position.z - target.transform.position.z;
-			if (UPPERCHECK > 900f || target.transform.position.z - transform.position.z > 2000f) {
+			float behind = transform.position.z - target.transform.position.z;
+			if (behind > 900f || target.transform.position.z - transform.position.z > 2000f) {
 				
 				
 				float createxz = UnityEngine.Random.Range(-21.0f, -7.6f);
@@ -1412,16 +1412,16 @@ public class Truck_Drive : MonoBehaviour {
 	IEnumerator SpawnCoin() {
 		while(true){
 			
-			float spawnPointIndex = UnityEngine.Random.Range(-21.0f, 19.0f);
-			Vector3 pos = new Vector3(spawnPointIndex, 3.0f, transform.position.z + 200);
+			float coinX = UnityEngine.Random.Range(-21.0f, 19.0f);
+			Vector3 pos = new Vector3(coinX, 3.0f, transform.position.z + 200);
 			Instantiate(Coin_Prefab, pos, Quaternion.Euler(90f,0f,0f));
-			Vector3 pos1 = new Vector3(spawnPointIndex, 3.0f, transform.position.z + 210);
+			Vector3 pos1 = new Vector3(coinX, 3.0f, transform.position.z + 210);
 			Instantiate(Coin_Prefab, pos1, Quaternion.Euler(90f,0f,0f));
-			Vector3 pos2 = new Vector3(spawnPointIndex, 3.0f, transform.position.z + 220);
+			Vector3 pos2 = new Vector3(coinX, 3.0f, transform.position.z + 220);
 			Instantiate(Coin_Prefab, pos2, Quaternion.Euler(90f,0f,0f));
-			Vector3 pos3 = new Vector3(spawnPointIndex, 3.0f, transform.position.z + 230);
+			Vector3 pos3 = new Vector3(coinX, 3.0f, transform.position.z + 230);
 			Instantiate(Coin_Prefab, pos3, Quaternion.Euler(90f,0f,0f));
-			Vector3 pos4 = new Vector3(spawnPointIndex, 3.0f, transform.position.z + 240);
+			Vector3 pos4 = new Vector3(coinX, 3.0f, transform.position.z + 240);
 			Instantiate(Coin_Prefab, pos4, Quaternion.Euler(90f,0f,0f));
 			yield return new WaitForSeconds(2.0f);
 		}
@@ -1454,24 +1454,24 @@ public class Truck_Drive : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Samples speed once a second as MeGoCam = speed / 80, so 160 gives 2. pip uses it as the
-	/// multiplier for the crash pull-back.
+	/// Samples speed once a second as pullBackFactor = speed / 80, so 160 gives 2. pullBack uses it
+	/// as the multiplier for the crash pull-back.
 	/// </summary>
 	private System.Collections.IEnumerator camgo(){
 		while (true) {
 			yield return new WaitForSeconds (1f);
-			MeGoCam = rb.velocity.magnitude/80f;
+			pullBackFactor = rb.velocity.magnitude/80f;
 		}
 	}
 	/// <summary>
 	/// Stays 0 until camgo's first tick one second in, so a crash before then leaves the pull-back
 	/// distance at 0.
 	/// </summary>
-	private float MeGoCam=0;
+	private float pullBackFactor=0;
 	void OnCollisionEnter (Collision col) {
-		// Only the first Enemy contact, the crash, freezes MeGoCam at its last sampled value; once
-		// the truck is frozen, later contacts change nothing. Stopping by name works because Start
-		// launched camgo by name.
+		// Only the first Enemy contact, the crash, freezes pullBackFactor at its last sampled value;
+		// once the truck is frozen, later contacts change nothing. Stopping by name works because
+		// Start launched camgo by name.
 		if (col.gameObject.tag == "Enemy" && transform.rigidbody.constraints != RigidbodyConstraints.FreezeAll) {
 			StopCoroutine ("camgo");
 			if (PlayerPrefs.GetInt("sound2") == 0) {
@@ -1483,32 +1483,32 @@ public class Truck_Drive : MonoBehaviour {
 			}
 			// FreezeAll holds the truck at the crash point while camAnim plays.
 			transform.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
-			StartCoroutine (pip ());
+			StartCoroutine (pullBack ());
 			StartCoroutine("camAnim");
 		}
 	}
 	/// <summary>
 	/// WaitForSeconds(0.001f) ends on the next frame at the earliest, so the camera distance steps
-	/// once per frame. pip1 starts at -50 and only decreases, so distance = pip1 * MeGoCam grows in
-	/// size each frame (MeGoCam 2 gives -102, -104, ...). Once camAnim sets Time.timeScale to 0 the
-	/// scaled wait never completes, which halts this loop.
+	/// once per frame. pullBackStep starts at -50 and only decreases, so distance = pullBackStep *
+	/// pullBackFactor grows in size each frame (pullBackFactor 2 gives -102, -104, ...). Once camAnim
+	/// sets Time.timeScale to 0 the scaled wait never completes, which halts this loop.
 	/// </summary>
-	IEnumerator pip(){
+	IEnumerator pullBack(){
 		yield return new WaitForSeconds (0.1f);
 		while (true) {
 			yield return new WaitForSeconds (0.001f);
-			GameObject nowObject = GameObject.Find("Main Camera");
-			Cam nowObject1 = nowObject.GetComponent<Cam>();	
-			if(pip1<0){
-				pip1--;
-				nowObject1.distance= pip1*MeGoCam;
+			GameObject cameraObject = GameObject.Find("Main Camera");
+			Cam cam = cameraObject.GetComponent<Cam>();	
+			if(pullBackStep<0){
+				pullBackStep--;
+				cam.distance= pullBackStep*pullBackFactor;
 			}
 		}
 	}
 	/// <summary>
-	/// Starts at -50 and is only ever decremented, in pip.
+	/// Starts at -50 and is only ever decremented, in pullBack.
 	/// </summary>
-	private float pip1 = -50;
+	private float pullBackStep = -50;
 	/// <summary>
 	/// Moves main forward 0.5 ten times at 0.25 s intervals, 5 units over 2.5 s of scaled time,
 	/// then freezes time and shows the game-over canvas. timeScale may only reach 0 after the last
@@ -1558,10 +1558,10 @@ public class Truck_Drive : MonoBehaviour {
 		// Game-over totals use their own weights, separate from MyTotalScore: distance × 10 +
 		// SpeedUpCount × 1 + coins × 5 + overtakes × 50. Example: 3.4, 25, 12 coins and 6
 		// overtakes give 34 + 25 + 60 + 300 = 419.
-		float TotalicDistanceCollar = distanceTravelled * 10;
-		float TotalicSpeedCollar =  SpeedUpCount * 1 ;
-		float TotalicCoinCollar = CoinAmount * 5;
-		float TotalicOvertakeCollar = overTake * 50;
+		float totalDistance = distanceTravelled * 10;
+		float totalSpeed = SpeedUpCount;
+		float totalCoins = CoinAmount * 5;
+		float totalOvertakes = overTake * 50;
 		
 		// In WayMode 3 the result texts keep whatever they held and no money is added.
 		if (WayMode == 3) {
@@ -1572,15 +1572,15 @@ public class Truck_Drive : MonoBehaviour {
 			OvertakeT2.text = overTake.ToString("0");
 			SpeedT3.text = SpeedUpCount.ToString("0");
 			coisT4.text = CoinAmount.ToString();
-			TotalDistanceT1.text = TotalicDistanceCollar.ToString("0");
-			TotalOvertakeT2.text = TotalicOvertakeCollar.ToString("0");
-			TotalSpeedT3.text = TotalicSpeedCollar.ToString("0");
-			TotalcoisT4.text = TotalicCoinCollar.ToString("0");
-			Finalscore.text = (TotalicDistanceCollar + TotalicSpeedCollar + TotalicCoinCollar +  TotalicOvertakeCollar).ToString("0");
+			TotalDistanceT1.text = totalDistance.ToString("0");
+			TotalOvertakeT2.text = totalOvertakes.ToString("0");
+			TotalSpeedT3.text = totalSpeed.ToString("0");
+			TotalcoisT4.text = totalCoins.ToString("0");
+			Finalscore.text = (totalDistance + totalSpeed + totalCoins +  totalOvertakes).ToString("0");
 			
 			// Only the coin share is banked: 12 coins add 60 to "TotalMoney".
 			float totalMoney = PlayerPrefs.GetFloat("TotalMoney");
-			float totalMoney1 = totalMoney + TotalicCoinCollar;
+			float totalMoney1 = totalMoney + totalCoins;
 			PlayerPrefs.SetFloat ("TotalMoney", totalMoney1);
 		}
 		
@@ -1665,30 +1665,30 @@ public class Truck_Drive : MonoBehaviour {
 	/// "cameraview" 2 (Start writes 1).
 	/// </summary>
 	public void cameraset(){
-		GameObject nowObject1 = GameObject.Find("Main Camera");
-		Cam nowObject11 = nowObject1.GetComponent<Cam>();
+		GameObject cameraObject = GameObject.Find("Main Camera");
+		Cam cam = cameraObject.GetComponent<Cam>();
 		if(g == 1){
-			nowObject11.height = 50.0f;
-			nowObject11.distance = 15f;
+			cam.height = 50.0f;
+			cam.distance = 15f;
 			// Quaternion.Slerp with t = 0 returns its first argument, so the camera rotation is
 			// exactly the fixed pitch in backup. The LookRotation result has no effect.
 			Quaternion target = Quaternion.LookRotation (transform.position);
 			Quaternion backup = Quaternion.Euler (new Vector3 (49f, 0, 0));
-			nowObject11.transform.rotation = Quaternion.Slerp (backup, target, 0f);
+			cam.transform.rotation = Quaternion.Slerp (backup, target, 0f);
 			g = 2;
 		}else if(g == 2){
-			nowObject11.height = 20.0f;
-			nowObject11.distance = 15;
+			cam.height = 20.0f;
+			cam.distance = 15;
 			Quaternion target = Quaternion.LookRotation (transform.position);
 			Quaternion backup = Quaternion.Euler (new Vector3 (36f, 0, 0));
-			nowObject11.transform.rotation = Quaternion.Slerp (backup, target, 0f);
+			cam.transform.rotation = Quaternion.Slerp (backup, target, 0f);
 			g = 3;
 		}else {
-			nowObject11.height = 30.0f;
-			nowObject11.distance = 20;
+			cam.height = 30.0f;
+			cam.distance = 20;
 			Quaternion target = Quaternion.LookRotation (transform.position);
 			Quaternion backup = Quaternion.Euler (new Vector3 (38f, 0, 0));
-			nowObject11.transform.rotation = Quaternion.Slerp (backup, target, 0f);
+			cam.transform.rotation = Quaternion.Slerp (backup, target, 0f);
 			g = 1;
 			PlayerPrefs.SetInt ("cameraview", 2);
 		}
@@ -1728,14 +1728,12 @@ public class Truck_Drive : MonoBehaviour {
 			if (CURENT_TRACK > 2) { CURENT_TRACK = 1; }
 			if(CURENT_TRACK == 1)
 			{
-				Vector3 covert = new Vector3(0.0f, 31.0f, PATH_1.transform.position.z + 2716.2f); 
-				PATH_1.transform.position = covert; 
+				PATH_1.transform.position = new Vector3(0.0f, 31.0f, PATH_1.transform.position.z + 2716.2f);
 				
 			}
 			else if(CURENT_TRACK == 2)
 			{
-				Vector3 covert = new Vector3(0.0f, 37.70975f, PATH_2.transform.position.z + 2716.2f); 
-				PATH_2.transform.position = covert; 
+				PATH_2.transform.position = new Vector3(0.0f, 37.70975f, PATH_2.transform.position.z + 2716.2f);
 				
 			}
 		}
@@ -1751,20 +1749,17 @@ public class Truck_Drive : MonoBehaviour {
 			if (CURENT_TRACK2 > 3) { CURENT_TRACK2 = 1; }
 			if(CURENT_TRACK2 == 1)
 			{
-				Vector3 covert = new Vector3(-5.4f, 28.5f, PATH_3.transform.position.z + 1432.5f); 
-				PATH_3.transform.position = covert; 
+				PATH_3.transform.position = new Vector3(-5.4f, 28.5f, PATH_3.transform.position.z + 1432.5f);
 				
 			}
 			else if(CURENT_TRACK2 == 2)
 			{
-				Vector3 covert = new Vector3(-5.4f, 28.5f, PATH_4.transform.position.z + 1432.5f); 
-				PATH_4.transform.position = covert; 
+				PATH_4.transform.position = new Vector3(-5.4f, 28.5f, PATH_4.transform.position.z + 1432.5f);
 				
 			}
 			else if(CURENT_TRACK2 == 3)
 			{
-				Vector3 covert = new Vector3(-5.4f, 28.5f, PATH_5.transform.position.z + 1432.5f); 
-				PATH_5.transform.position = covert; 
+				PATH_5.transform.position = new Vector3(-5.4f, 28.5f, PATH_5.transform.position.z + 1432.5f);
 				
 			}
 		}
@@ -1776,17 +1771,17 @@ public class Truck_Drive : MonoBehaviour {
 	/// every physics step. Contact with anything else calls notCollision1.
 	/// </summary>
 	void OnCollisionStay(Collision other){
-		GameObject nowObject = GameObject.Find("RL");
-		GameObject nowObject1 = GameObject.Find("RR");
-		CarSkidmarks nowObject11 = nowObject1.GetComponent<CarSkidmarks>();
-		CarSkidmarks nowObject2 = nowObject.GetComponent<CarSkidmarks>();
+		GameObject rearLeft = GameObject.Find("RL");
+		GameObject rearRight = GameObject.Find("RR");
+		CarSkidmarks rightMarks = rearRight.GetComponent<CarSkidmarks>();
+		CarSkidmarks leftMarks = rearLeft.GetComponent<CarSkidmarks>();
 		if (other.gameObject.tag == "road") {
 			Debug.Log ("stayyyyyyy");
-			nowObject2.collision1 ();
-			nowObject11.collision1 ();
+			leftMarks.collision1 ();
+			rightMarks.collision1 ();
 		} else if (other.gameObject.tag != "road") {
-			nowObject2.notCollision1 ();
-			nowObject11.notCollision1 ();
+			leftMarks.notCollision1 ();
+			rightMarks.notCollision1 ();
 		}
 		
 		
@@ -1796,12 +1791,12 @@ public class Truck_Drive : MonoBehaviour {
 	/// Leaving any collider, an Enemy included, stops the marks on both wheels.
 	/// </summary>
 	void OnCollisionExit(Collision other){	
-		GameObject nowObject1 = GameObject.Find("RR");
-		CarSkidmarks nowObject11 = nowObject1.GetComponent<CarSkidmarks>();
-		GameObject nowObject = GameObject.Find("RL");
-		CarSkidmarks nowObject2 = nowObject.GetComponent<CarSkidmarks>();
-		nowObject2.notCollision1 ();
-		nowObject11.notCollision1 ();
+		GameObject rearRight = GameObject.Find("RR");
+		CarSkidmarks rightMarks = rearRight.GetComponent<CarSkidmarks>();
+		GameObject rearLeft = GameObject.Find("RL");
+		CarSkidmarks leftMarks = rearLeft.GetComponent<CarSkidmarks>();
+		leftMarks.notCollision1 ();
+		rightMarks.notCollision1 ();
 	}
 	
 }
