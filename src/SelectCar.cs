@@ -26,9 +26,9 @@ public class SelectCar : MonoBehaviour {
 		// when it is found.
 		GameObject forAd1=GameObject.Find("forADD");
 		if(forAd1){
-		GoogleMobileAdsDemoScript goo1=forAd1.GetComponent<GoogleMobileAdsDemoScript>();
-			goo1.showB();
-			goo1.HideBT();
+		GoogleMobileAdsDemoScript add1=forAd1.GetComponent<GoogleMobileAdsDemoScript>();
+			add1.showB();
+			add1.HideBT();
 
 		}
 	
@@ -73,8 +73,8 @@ public class SelectCar : MonoBehaviour {
 			
 			GameObject go = GameObject.Find("forSound");
 			
-			BGSound goo9 =  go.GetComponent<BGSound>();
-			goo9.BTEffect();
+			BGSound sound =  go.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 		Debug.Log (" LEft ID:"+_currentID);
 		ShowPrevious ();
@@ -93,8 +93,8 @@ public class SelectCar : MonoBehaviour {
 			
 			GameObject go = GameObject.Find("forSound");
 			
-			BGSound goo9 =  go.GetComponent<BGSound>();
-			goo9.BTEffect();
+			BGSound sound =  go.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 
 		Debug.Log ("Right Hited");
@@ -118,8 +118,8 @@ public class SelectCar : MonoBehaviour {
 			
 			GameObject go = GameObject.Find("forSound");
 			
-			BGSound goo9 =  go.GetComponent<BGSound>();
-			goo9.BTEffect();
+			BGSound sound =  go.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 		if(_currentID==0){
 
@@ -186,8 +186,8 @@ public class SelectCar : MonoBehaviour {
 			
 			GameObject go = GameObject.Find("forSound");
 			
-			BGSound goo9 =  go.GetComponent<BGSound>();
-			goo9.BTEffect();
+			BGSound sound =  go.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 
 		Application.LoadLevel("Choose_Location");
@@ -242,8 +242,8 @@ public class SelectCar : MonoBehaviour {
 		GameObject go1 = GameObject.Find("forADD");
 		
 		if(go1){
-			GoogleMobileAdsDemoScript goo = go1.GetComponent<GoogleMobileAdsDemoScript>();
-			goo.showI();
+			GoogleMobileAdsDemoScript add1 = go1.GetComponent<GoogleMobileAdsDemoScript>();
+			add1.showI();
 		}
 
 		int audio=PlayerPrefs.GetInt("soundImage");
@@ -252,8 +252,8 @@ public class SelectCar : MonoBehaviour {
 
 			GameObject go = GameObject.Find("forSound");
 
-			BGSound goo9 =  go.GetComponent<BGSound>();
-			goo9.BTEffect();
+			BGSound sound =  go.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 		Application.LoadLevel ("SplashScreen");
 
@@ -265,12 +265,12 @@ public class SelectCar : MonoBehaviour {
 	/// </summary>
 	public void setHighScore(){
 	
-			float fullScoree=PlayerPrefs.GetFloat("highScore");
+			float highScore=PlayerPrefs.GetFloat("highScore");
 	
-			float fullscoreee=PlayerPrefs.GetFloat ("TotalMoney");
+			float totalMoney=PlayerPrefs.GetFloat ("TotalMoney");
 	
-			fullscore.text=fullScoree.ToString("0");
-			fullMoney.text=fullscoreee.ToString("0");
+			fullscore.text=highScore.ToString("0");
+			fullMoney.text=totalMoney.ToString("0");
 	}
 
 	/// <summary>

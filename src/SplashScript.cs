@@ -41,9 +41,9 @@ public class SplashScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt("sound1") == 0)
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
-			SoundOrn.bgPlay();
-			SoundOrn.playAreaStop();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
+			sound.bgPlay();
+			sound.playAreaStop();
 		}
 		
 		// Runs after the music start above, so a stored "off" state can stop the music again
@@ -113,8 +113,8 @@ public class SplashScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
-			SoundOrn.BTEffect();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 		
 		// Started by name, so it resolves to checkInternetConnections (plural), the 25-coin
@@ -160,8 +160,8 @@ public class SplashScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
-			SoundOrn.BTEffect();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 	
 	}
@@ -172,8 +172,8 @@ public class SplashScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
-			SoundOrn.BTEffect();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 	}
 	
@@ -185,8 +185,8 @@ public class SplashScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
-			SoundOrn.BTEffect();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 	}
 	
@@ -195,8 +195,8 @@ public class SplashScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
-			SoundOrn.BTEffect();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 	}
 	
@@ -205,8 +205,8 @@ public class SplashScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
-			SoundOrn.BTEffect();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 		
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.gamaxgames.turboracingsportcartraffic");
@@ -222,8 +222,8 @@ public class SplashScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
-			SoundOrn.BTEffect();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 	}
 	
@@ -232,8 +232,8 @@ public class SplashScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt("sound2") == 0 )
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
-			SoundOrn.BTEffect();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 		
 		option.enabled = false;
@@ -246,8 +246,8 @@ public class SplashScript : MonoBehaviour {
 		if(checkSound != 1)
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
-			SoundOrn.BTEffect();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 	}
 	
@@ -306,8 +306,8 @@ public class SplashScript : MonoBehaviour {
 		if(checkSoundCheck == 0)
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
-			SoundOrn.bgStop();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
+			sound.bgStop();
 
 			musicSound.texture = musicOff;
 			PlayerPrefs.SetInt("sound1",1);
@@ -317,8 +317,8 @@ public class SplashScript : MonoBehaviour {
 		else
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
-			SoundOrn.bgPlay();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
+			sound.bgPlay();
 			musicSound.texture = musicOn;
 			
 			PlayerPrefs.SetInt("sound1",0);
@@ -338,16 +338,16 @@ public class SplashScript : MonoBehaviour {
 		if(checkSoundImage != 1)
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
 			musicSound.texture = musicOn;
-			SoundOrn.bgPlay();
+			sound.bgPlay();
 		}
 		else
 		{
 			GameObject SoundCont = GameObject.Find("forSound");
-			BGSound SoundOrn = SoundCont.GetComponent<BGSound>();
+			BGSound sound = SoundCont.GetComponent<BGSound>();
 			musicSound.texture = musicOff;
-			SoundOrn.bgStop();
+			sound.bgStop();
 		}
 	}
 	
