@@ -483,16 +483,16 @@ public class AutoEnemy : MonoBehaviour {
         direction = transform.TransformDirection(Vector3.forward);
 
         // All three rays reach 15 units ahead.
-        float rey = 15f;
+        float rayLength = 15f;
 
         Vector3 rayCastOffset;
 
-        Debug.DrawRay(transform.position, direction * rey, Color.green);
+        Debug.DrawRay(transform.position, direction * rayLength, Color.green);
 
 
         // The center ray follows the car's facing, while the two side rays below always point
         // along world forward.
-        if (Physics.Raycast(transform.position, direction, out hit, rey))
+        if (Physics.Raycast(transform.position, direction, out hit, rayLength))
         {
             // Only objects tagged "Enemy" count; hitting anything else leaves flag unchanged.
             if (hit.collider.gameObject.tag == "Enemy")
@@ -505,8 +505,8 @@ public class AutoEnemy : MonoBehaviour {
         // Side rays start 1.2 units left and right in world x, so a car slightly off center ahead
         // is still seen.
         rayCastOffset = new Vector3(transform.position.x - 1.2f, transform.position.y, transform.position.z);
-        Debug.DrawRay(rayCastOffset, Vector3.forward * rey, Color.green);
-        if (Physics.Raycast(rayCastOffset, Vector3.forward, out hit, rey))
+        Debug.DrawRay(rayCastOffset, Vector3.forward * rayLength, Color.green);
+        if (Physics.Raycast(rayCastOffset, Vector3.forward, out hit, rayLength))
         {
             if (hit.collider.gameObject.tag == "Enemy")
             {
@@ -515,8 +515,8 @@ public class AutoEnemy : MonoBehaviour {
         }
 
         rayCastOffset = new Vector3(transform.position.x + 1.2f, transform.position.y, transform.position.z);
-        Debug.DrawRay(rayCastOffset, Vector3.forward * rey, Color.green);
-        if (Physics.Raycast(rayCastOffset, Vector3.forward, out hit, rey))
+        Debug.DrawRay(rayCastOffset, Vector3.forward * rayLength, Color.green);
+        if (Physics.Raycast(rayCastOffset, Vector3.forward, out hit, rayLength))
         {
             if (hit.collider.gameObject.tag == "Enemy")
             {

@@ -386,10 +386,10 @@ public class AutoEnemy2 : MonoBehaviour
 
         // The side rays start 1.2 units to each side and point along world +z, not the car's
         // facing, so they cover the car's width even while it drifts.
-        Vector3 landpos = new Vector3(this.transform.position.x - 1.2f, this.transform.position.y, this.transform.position.z);
-        Debug.DrawRay(landpos, Vector3.forward * 15f, Color.green);
+        Vector3 rayOrigin = new Vector3(this.transform.position.x - 1.2f, this.transform.position.y, this.transform.position.z);
+        Debug.DrawRay(rayOrigin, Vector3.forward * distanceHit, Color.green);
         // hit is shared by all three casts; only the flag carries a result out of this method.
-        if (Physics.Raycast(landpos, Vector3.forward, out hit, 15f))
+        if (Physics.Raycast(rayOrigin, Vector3.forward, out hit, distanceHit))
         {
             if (hit.collider.gameObject.tag == "Enemy")
             {
@@ -397,9 +397,9 @@ public class AutoEnemy2 : MonoBehaviour
             }
         }
 
-        landpos = new Vector3(this.transform.position.x + 1.2f, this.transform.position.y, this.transform.position.z);
-        Debug.DrawRay(landpos, Vector3.forward * 15f, Color.green);
-        if (Physics.Raycast(landpos, Vector3.forward, out hit, 15f))
+        rayOrigin = new Vector3(this.transform.position.x + 1.2f, this.transform.position.y, this.transform.position.z);
+        Debug.DrawRay(rayOrigin, Vector3.forward * distanceHit, Color.green);
+        if (Physics.Raycast(rayOrigin, Vector3.forward, out hit, distanceHit))
         {
             if (hit.collider.gameObject.tag == "Enemy")
             {

@@ -417,17 +417,17 @@ public class AutoEnemy3 : MonoBehaviour {
 	{
 		Vector3 sideleft;
 		Vector3 sideright;
-		float distToGround = 15;
+		float rayLength = 15;
 		// The flag is cleared on every call, so the forced speed only lasts while a ray keeps
 		// hitting an "Enemy"-tagged collider within 15 units.
 		flag = 0;
 		// The centre ray follows the car's own facing. The two side rays below use world forward
 		// with a world x offset of ±1.2, so they do not turn with the car.
 		direction = transform.TransformDirection(Vector3.forward);
-		Debug.DrawRay(transform.position, direction * distToGround, Color.green);
+		Debug.DrawRay(transform.position, direction * rayLength, Color.green);
 		// Only the first collider along each ray counts. A car hidden behind any other object is
 		// not sensed. The shared hit field is overwritten by each of the three casts.
-		if (Physics.Raycast(transform.position, direction, out hit, distToGround)) 
+		if (Physics.Raycast(transform.position, direction, out hit, rayLength)) 
 		{
 			
 			if(hit.collider.gameObject.tag == "Enemy")
@@ -438,8 +438,8 @@ public class AutoEnemy3 : MonoBehaviour {
 		}
 
 		sideleft = new Vector3 ((transform.position.x-1.2f),transform.position.y,transform.position.z);
-		Debug.DrawRay(sideleft, Vector3.forward * distToGround, Color.green);
-		if (Physics.Raycast(sideleft, Vector3.forward, out hit, distToGround)) 
+		Debug.DrawRay(sideleft, Vector3.forward * rayLength, Color.green);
+		if (Physics.Raycast(sideleft, Vector3.forward, out hit, rayLength)) 
 		{
 			if(hit.collider.gameObject.tag == "Enemy")
 			{
@@ -449,8 +449,8 @@ public class AutoEnemy3 : MonoBehaviour {
 		}
 
 		sideright = new Vector3 ((transform.position.x+1.2f),transform.position.y,transform.position.z);
-		Debug.DrawRay(sideright, Vector3.forward * distToGround, Color.green);
-		if (Physics.Raycast(sideright, Vector3.forward, out hit, distToGround)) 
+		Debug.DrawRay(sideright, Vector3.forward * rayLength, Color.green);
+		if (Physics.Raycast(sideright, Vector3.forward, out hit, rayLength)) 
 		{
 			if(hit.collider.gameObject.tag == "Enemy")
 			{

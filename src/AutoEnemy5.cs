@@ -274,10 +274,10 @@ public class AutoEnemy5 : MonoBehaviour
         // gaining speed until the CarSpeed cap below holds it. The magnitude is read before
         // AddForce, so the cap is checked against the speed without this step's push.
         rb.velocity = rb.velocity * 1.5f;
-        float y = rb.velocity.magnitude; rb.AddForce(Vector3.forward * 10f);
+        float currentSpeed = rb.velocity.magnitude; rb.AddForce(Vector3.forward * 10f);
         // Only the length of the velocity is capped; its direction is kept. CarSpeed has no
         // default here and comes from the inspector.
-        if (y > CarSpeed) { rb.velocity = rb.velocity.normalized * CarSpeed; }
+        if (currentSpeed > CarSpeed) { rb.velocity = rb.velocity.normalized * CarSpeed; }
 
         float Xpos = transform.position.x;
         // The mode is read again every physics step, so a change to "PlayerMode" takes effect on

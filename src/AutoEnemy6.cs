@@ -237,10 +237,10 @@ public class AutoEnemy6 : MonoBehaviour
         // The magnitude is read before AddForce, so the cap test ignores this step's push. The
         // force applied after the test can leave the speed slightly above CarSpeed until the next
         // step.
-        float slowMoveSpeed = rb.velocity.magnitude;
+        float currentSpeed = rb.velocity.magnitude;
         rb.AddForce(Vector3.forward * 10f);
 
-        if (slowMoveSpeed > CarSpeed)
+        if (currentSpeed > CarSpeed)
         {
             // Only the length changes here. The direction stays the same, so any sideways drift is
             // kept at the capped speed.
@@ -301,7 +301,7 @@ public class AutoEnemy6 : MonoBehaviour
         // flag is cleared on every call, so a detection lasts only one physics step unless a ray
         // hits again.
         flag = 0;
-        Vector3 fwd;
+        Vector3 rayOrigin;
         float dist = 15f;
 
         //레이저 발사
@@ -315,23 +315,23 @@ public class AutoEnemy6 : MonoBehaviour
 
         // The side rays are shifted 1.2 units along world x on each side of the centre ray. This
         // widens the detection area to cover the car's width.
-        fwd = new Vector3(transform.position.x -1.2f , transform.position.y, transform.position.z);
+        rayOrigin = new Vector3(transform.position.x -1.2f , transform.position.y, transform.position.z);
 
         //레이저 발사
-        Debug.DrawRay(fwd, Vector3.forward * (dist), Color.green);
+        Debug.DrawRay(rayOrigin, Vector3.forward * (dist), Color.green);
 
-        if (Physics.Raycast(fwd, Vector3.forward, out hit, dist) && hit.collider.gameObject.tag == "Enemy")
+        if (Physics.Raycast(rayOrigin, Vector3.forward, out hit, dist) && hit.collider.gameObject.tag == "Enemy")
         {
             flag = 1;
         }
 
 
-        fwd = new Vector3(transform.position.x + 1.2f, transform.position.y, transform.position.z);
+        rayOrigin = new Vector3(transform.position.x + 1.2f, transform.position.y, transform.position.z);
 
         //레이저 발사
-        Debug.DrawRay(fwd, Vector3.forward * (dist), Color.green);
+        Debug.DrawRay(rayOrigin, Vector3.forward * (dist), Color.green);
 
-        if (Physics.Raycast(fwd, Vector3.forward, out hit, dist) && hit.collider.gameObject.tag == "Enemy")
+        if (Physics.Raycast(rayOrigin, Vector3.forward, out hit, dist) && hit.collider.gameObject.tag == "Enemy")
         {
             flag = 1;
         }

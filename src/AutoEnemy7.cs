@@ -304,10 +304,10 @@ public class AutoEnemy7 : MonoBehaviour
         // The flag is reset on every call, so it only reflects what the rays hit during this step.
         flag = 0;
         Vector3 position;
-        float hightsensor = 15.0f;
+        float rayLength = 15.0f;
         direction = transform.TransformDirection(Vector3.forward);
-        Debug.DrawRay(transform.position, direction * hightsensor, Color.green);
-        if (Physics.Raycast(transform.position, direction, out hit, hightsensor))
+        Debug.DrawRay(transform.position, direction * rayLength, Color.green);
+        if (Physics.Raycast(transform.position, direction, out hit, rayLength))
         {
 
             // Only the first collider each ray hits counts. Anything closer than an "Enemy" car
@@ -319,8 +319,8 @@ public class AutoEnemy7 : MonoBehaviour
             }
         }
         position = new Vector3(transform.position.x - 1.2f, transform.position.y, transform.position.z);
-        Debug.DrawRay(position, Vector3.forward * hightsensor, Color.green);
-        if (Physics.Raycast(position, Vector3.forward, out hit, hightsensor))
+        Debug.DrawRay(position, Vector3.forward * rayLength, Color.green);
+        if (Physics.Raycast(position, Vector3.forward, out hit, rayLength))
         {
 
             if (hit.collider.gameObject.tag == "Enemy")
@@ -330,8 +330,8 @@ public class AutoEnemy7 : MonoBehaviour
             }
         }
         position = new Vector3(transform.position.x + 1.2f, transform.position.y, transform.position.z);
-        Debug.DrawRay(position, Vector3.forward * hightsensor, Color.green);
-        if (Physics.Raycast(position, Vector3.forward, out hit, hightsensor))
+        Debug.DrawRay(position, Vector3.forward * rayLength, Color.green);
+        if (Physics.Raycast(position, Vector3.forward, out hit, rayLength))
         {
 
             if (hit.collider.gameObject.tag == "Enemy")

@@ -21,9 +21,9 @@ public class CarSkidmarks : MonoBehaviour
 	void Update()
 	{
 		// Expects exactly one object tagged "car" carrying Truck_Drive, looked up every frame.
-		GameObject cars = GameObject.FindWithTag("car");
-		Truck_Drive brake=cars.GetComponent<Truck_Drive>();
-		bool brakeOn=brake.BrakeOn;
+		GameObject car = GameObject.FindWithTag("car");
+		Truck_Drive truck=car.GetComponent<Truck_Drive>();
+		bool brakeOn=truck.BrakeOn;
 		
 		colliderCenterPoint = coras.transform.TransformPoint (coras.center);
 		// Estimated ground speed from wheel radius and rpm; for example radius 0.5 and 100 rpm

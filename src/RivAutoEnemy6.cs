@@ -205,16 +205,16 @@ public class RivAutoEnemy6 : MonoBehaviour {
          rb.velocity = rb.velocity.normalized * CarSpeed ;
      }
      
-     float xxxxpos = transform.position.x;
+     float xpos = transform.position.x;
      // Target x is clamped to -21..-6.9; inside the band the target equals the current x, so no
      // correction is made.
-     if (xxxxpos < -21) xxxxpos = -21;
-     if (xxxxpos > -6.9) xxxxpos = -6.9f;
+     if (xpos < -21) xpos = -21;
+     if (xpos > -6.9) xpos = -6.9f;
      
      Vector3 temppos = rb.position;
      // With a 0.02 s fixed step, 20% of the gap to the band is closed each step, and this also
      // acts during lane-change steps.
-     temppos.x = Mathf.Lerp(temppos.x, xxxxpos, 10 * Time.deltaTime);
+     temppos.x = Mathf.Lerp(temppos.x, xpos, 10 * Time.deltaTime);
      rb.position = temppos;
      
      
