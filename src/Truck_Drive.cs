@@ -97,9 +97,9 @@ public class Truck_Drive : MonoBehaviour {
 	private float breakspeed = 20f;
 	private float SpeedLimit;
 	public float MinSpeed;
-	private Shader transparent;
+	private Shader shader;
 	private Shader transparent1;
-	private Shader transparent2;
+	private Shader shader2;
 	public float TempXX;
 	public int MoveMove;
 	public float sp;
@@ -159,11 +159,11 @@ public class Truck_Drive : MonoBehaviour {
 			lefthead.enabled = false;
 			righthead.enabled = false;
 			GameObject backlight1 = GameObject.FindWithTag ("backlight1");
-			transparent = Shader.Find("Unlit/Texture");
-			backlight1.renderer.material.shader = transparent;
+			shader = Shader.Find("Unlit/Texture");
+			backlight1.renderer.material.shader = shader;
 			GameObject backlight2 = GameObject.FindWithTag ("backlight2");
-			transparent = Shader.Find("Unlit/Texture");
-			backlight2.renderer.material.shader = transparent;
+			shader = Shader.Find("Unlit/Texture");
+			backlight2.renderer.material.shader = shader;
 		}else if (Location == 2 || Location == 4) {
 			sunlight.enabled = false;
 			moonlight.enabled = true;
@@ -171,13 +171,13 @@ public class Truck_Drive : MonoBehaviour {
 			lefthead.enabled = true;
 			righthead.enabled = true;
 			GameObject backlight1 = GameObject.FindWithTag ("backlight1");
-			transparent = Shader.Find("Diffuse");
-			backlight1.renderer.material.shader = transparent;
+			shader = Shader.Find("Diffuse");
+			backlight1.renderer.material.shader = shader;
 			GameObject backlight2 = GameObject.FindWithTag ("backlight2");
-			transparent = Shader.Find("Diffuse");
-			backlight2.renderer.material.shader = transparent;
+			shader = Shader.Find("Diffuse");
+			backlight2.renderer.material.shader = shader;
 			
-			transparent = Shader.Find("Diffuse");
+			shader = Shader.Find("Diffuse");
 			transparent1 = Shader.Find("Transparent/Diffuse");
 			
 			// Night: renderers of PATH_1 and PATH_2 already on Transparent/Diffuse keep it, and
@@ -188,7 +188,7 @@ public class Truck_Drive : MonoBehaviour {
 				if(r3.renderer.material.shader == transparent1) {
 					r3.renderer.material.shader = transparent1;
 				} else {
-					r3.renderer.material.shader = transparent;
+					r3.renderer.material.shader = shader;
 				}
 			}
 			
@@ -198,24 +198,24 @@ public class Truck_Drive : MonoBehaviour {
 				if(r3.renderer.material.shader == transparent1) {
 					r3.renderer.material.shader = transparent1;
 				} else {
-					r3.renderer.material.shader = transparent;
+					r3.renderer.material.shader = shader;
 				}
 			}
 			
 			Renderer[] rs3 = PATH_3.GetComponentsInChildren <Renderer> ();
 			foreach (Renderer r3 in rs3)
 			{
-				r3.renderer.material.shader = transparent;
+				r3.renderer.material.shader = shader;
 			}
 			Renderer[] rs4 = PATH_4.GetComponentsInChildren <Renderer> ();
 			foreach (Renderer r3 in rs4)
 			{
-				r3.renderer.material.shader = transparent;
+				r3.renderer.material.shader = shader;
 			}
 			Renderer[] rs5 = PATH_5.GetComponentsInChildren <Renderer> ();
 			foreach (Renderer r3 in rs5)
 			{
-				r3.renderer.material.shader = transparent;
+				r3.renderer.material.shader = shader;
 			}
 		}
 		// Two-way layout: same-direction traffic at x 3..19 facing +z, and oncoming revN clones at
@@ -1069,18 +1069,18 @@ public class Truck_Drive : MonoBehaviour {
 		
 		if (Location == 2 || Location == 4) {
 			GameObject backlight1 = GameObject.FindWithTag ("backlight1");
-			transparent = Shader.Find("Unlit/Texture");
-			backlight1.renderer.material.shader = transparent;
+			shader = Shader.Find("Unlit/Texture");
+			backlight1.renderer.material.shader = shader;
 			GameObject backlight2 = GameObject.FindWithTag ("backlight2");
-			transparent2 = Shader.Find("Unlit/Texture");
-			backlight2.renderer.material.shader = transparent2;
+			shader2 = Shader.Find("Unlit/Texture");
+			backlight2.renderer.material.shader = shader2;
 		}else if (Location == 1 || Location == 3) {
 			GameObject backlight1 = GameObject.FindWithTag ("backlight1");
-			transparent = Shader.Find("Diffuse");
-			backlight1.renderer.material.shader = transparent;
+			shader = Shader.Find("Diffuse");
+			backlight1.renderer.material.shader = shader;
 			GameObject backlight2 = GameObject.FindWithTag ("backlight2");
-			transparent2 = Shader.Find("Diffuse");
-			backlight2.renderer.material.shader = transparent2;
+			shader2 = Shader.Find("Diffuse");
+			backlight2.renderer.material.shader = shader2;
 		}
 		BrakeOn = true;
 	}
@@ -1090,19 +1090,19 @@ public class Truck_Drive : MonoBehaviour {
 		
 		if (Location == 2 || Location == 4) {
 			GameObject backlight1 = GameObject.FindWithTag ("backlight1");
-			transparent = Shader.Find("Diffuse");
-			backlight1.renderer.material.shader = transparent;
+			shader = Shader.Find("Diffuse");
+			backlight1.renderer.material.shader = shader;
 			GameObject backlight2 = GameObject.FindWithTag ("backlight2");
-			transparent2 = Shader.Find("Diffuse");
-			backlight2.renderer.material.shader = transparent2;
+			shader2 = Shader.Find("Diffuse");
+			backlight2.renderer.material.shader = shader2;
 		}
 		if (Location == 1 || Location == 3) {
 			GameObject backlight1 = GameObject.FindWithTag ("backlight1");
-			transparent = Shader.Find("Unlit/Texture");
-			backlight1.renderer.material.shader = transparent;
+			shader = Shader.Find("Unlit/Texture");
+			backlight1.renderer.material.shader = shader;
 			GameObject backlight2 = GameObject.FindWithTag ("backlight2");
-			transparent2 = Shader.Find("Unlit/Texture");
-			backlight2.renderer.material.shader = transparent2;
+			shader2 = Shader.Find("Unlit/Texture");
+			backlight2.renderer.material.shader = shader2;
 		}
 		BrakeOn = false;
 	}
